@@ -1,0 +1,375 @@
+namespace NordeRix
+{
+    using System;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Data.SQLite;
+    using System.IO;
+    using System.Net;
+    using System.Security.Cryptography;
+    using System.Text;
+    using System.Windows.Forms;
+    using System.Xml;
+
+    public class companyInfo : Form
+    {
+        private bool checkFirstLogin;
+        private IContainer components;
+        private TextBox companyName;
+        private TextBox name;
+        private TextBox surname;
+        private Label label1;
+        private Label label2;
+        private Label label3;
+        private Label label4;
+        private TextBox address;
+        private Label label5;
+        private TextBox city;
+        private TextBox town;
+        private Label label6;
+        private TextBox taxOffice;
+        private MaskedTextBox taxNumber;
+        private Button button1;
+        private Label label7;
+        private MaskedTextBox phone;
+        private MaskedTextBox fax;
+        private SQLiteConnection connection = new SQLiteConnection("Data " + globalVars.SQLiteDbSource + globalVars.SQLiteDbPassword + " ");
+        private logAction LogAction = new logAction();
+
+        public companyInfo()
+        {
+            this.InitializeComponent();
+            this.loadCompanyInfo();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            this.connection.Open();
+            SQLiteCommand cmd = new SQLiteCommand("UPDATE companyInfo SET companyName = @companyName, name = @name, surname = @surname, address = @address, city = @city, town = @town, phone = @phone, fax = @fax, taxOffice = @taxOffice, taxNumber = @taxNumber, firstLogin = @firstLogin, mePostData = @mePostData WHERE type = 'companyInfo' ", this.connection);
+            cmd.Parameters.AddWithValue("@companyName", this.companyName.Text.ToString());
+            cmd.Parameters.AddWithValue("@name", this.name.Text.ToString());
+            cmd.Parameters.AddWithValue("@surname", this.surname.Text.ToString());
+            cmd.Parameters.AddWithValue("@address", this.address.Text.ToString());
+            cmd.Parameters.AddWithValue("@city", this.city.Text.ToString());
+            cmd.Parameters.AddWithValue("@town", this.town.Text.ToString());
+            cmd.Parameters.AddWithValue("@phone", this.phone.Text.ToString());
+            cmd.Parameters.AddWithValue("@fax", this.fax.Text.ToString());
+            cmd.Parameters.AddWithValue("@taxOffice", this.taxOffice.Text.ToString());
+            cmd.Parameters.AddWithValue("@taxNumber", this.taxNumber.Text.ToString());
+            cmd.Parameters.AddWithValue("@firstLogin", false);
+            bool meUploaded = false;
+            if (globalVars.internetConnection)
+            {
+                MD5 md5Hash = MD5.Create();
+                DateTime tarih = DateTime.Now;
+                int randomNumberOne = 0;
+                int randomNumberTwo = 0;
+                int randomNumberTree = 0;
+                Random rastgeleOne = new Random();
+                Random rastgeleTwo = new Random();
+                Random rastgeleTree = new Random();
+                randomNumberOne = rastgeleOne.Next(0, 0x3e8);
+                randomNumberTwo = rastgeleTwo.Next(0, 0x3e8);
+                randomNumberTree = rastgeleTree.Next(0, 0x3e8);
+                string XMLDosyaAdi = "memberData_" + GetMd5Hash(md5Hash, tarih.ToString() + randomNumberOne + randomNumberTwo + randomNumberTree);
+                this.generateMemberData(XMLDosyaAdi);
+                if (File.Exists("upload/" + XMLDosyaAdi + ".xml") && this.ftpUploadFile(@"upload\" + XMLDosyaAdi + ".xml"))
+                {
+                    meUploaded = true;
+                }
+            }
+            cmd.Parameters.AddWithValue("@mePostData", meUploaded);
+            try
+            {
+                int sonuc = cmd.ExecuteNonQuery();
+                if (sonuc > 0)
+                {
+                    MessageBox.Show("Bilgiler güncellendi!");
+                    if (this.checkFirstLogin)
+                    {
+                        base.Close();
+                    }
+                }
+            }
+            catch (SQLiteException error)
+            {
+                this.LogAction.LogWrite(error.Message.ToString() + "\r\n" + error.StackTrace.ToString(), "SQLite [companyInfo, Update]");
+            }
+            this.connection.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void generateMemberData(string fileName)
+        {
+            using (XmlWriter writer = XmlWriter.Create("upload/" + fileName + ".xml"))
+            {
+                writer.WriteStartDocument();
+                writer.WriteStartElement("memberData");
+                writer.WriteElementString("companyName", this.companyName.Text.ToString());
+                writer.WriteElementString("name", this.name.Text.ToString());
+                writer.WriteElementString("surname", this.surname.Text.ToString());
+                writer.WriteElementString("address", this.address.Text.ToString());
+                writer.WriteElementString("city", this.city.Text.ToString());
+                writer.WriteElementString("town", this.town.Text.ToString());
+                writer.WriteElementString("phone", this.phone.Text.ToString());
+                writer.WriteElementString("fax", this.fax.Text.ToString());
+                writer.WriteElementString("taxOffice", this.taxOffice.Text.ToString());
+                writer.WriteElementString("taxNumber", this.taxNumber.Text.ToString());
+                writer.WriteEndElement();
+            }
+        }
+
+        private static string GetMd5Hash(MD5 md5Hash, string input)
+        {
+            byte[] data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
+            StringBuilder sBuilder = new StringBuilder();
+            for (int i = 0; i < data.Length; i++)
+            {
+                sBuilder.Append(data[i].ToString("x2"));
+            }
+            return sBuilder.ToString();
+        }
+
+        private bool ftpUploadFile(string file)
+        {
+            bool result = false;
+            try
+            {
+                FtpWebRequest request = (FtpWebRequest) WebRequest.Create("ftp://203.0.113.10/norderix/" + Path.GetFileName(file));
+                request.Method = "STOR";
+                request.Credentials = new NetworkCredential("<ftp-user>", "<ftp-password>");
+                request.UsePassive = true;
+                request.UseBinary = true;
+                request.KeepAlive = false;
+                FileStream fs = File.OpenRead(file);
+                byte[] buffer = new byte[fs.Length];
+                fs.Read(buffer, 0, buffer.Length);
+                fs.Close();
+                Stream stream = request.GetRequestStream();
+                stream.Write(buffer, 0, buffer.Length);
+                stream.Close();
+                result = true;
+            }
+            catch
+            {
+                result = false;
+            }
+            return result;
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(companyInfo));
+            this.companyName = new TextBox();
+            this.name = new TextBox();
+            this.surname = new TextBox();
+            this.label1 = new Label();
+            this.label2 = new Label();
+            this.label3 = new Label();
+            this.label4 = new Label();
+            this.address = new TextBox();
+            this.label5 = new Label();
+            this.city = new TextBox();
+            this.town = new TextBox();
+            this.label6 = new Label();
+            this.taxOffice = new TextBox();
+            this.taxNumber = new MaskedTextBox();
+            this.button1 = new Button();
+            this.label7 = new Label();
+            this.phone = new MaskedTextBox();
+            this.fax = new MaskedTextBox();
+            base.SuspendLayout();
+            this.companyName.BorderStyle = BorderStyle.FixedSingle;
+            this.companyName.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.companyName.Location = new System.Drawing.Point(0xd9, 12);
+            this.companyName.Name = "companyName";
+            this.companyName.Size = new System.Drawing.Size(350, 0x16);
+            this.companyName.TabIndex = 0;
+            this.name.BorderStyle = BorderStyle.FixedSingle;
+            this.name.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.name.Location = new System.Drawing.Point(0xd9, 40);
+            this.name.Name = "name";
+            this.name.Size = new System.Drawing.Size(200, 0x16);
+            this.name.TabIndex = 1;
+            this.surname.BorderStyle = BorderStyle.FixedSingle;
+            this.surname.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.surname.Location = new System.Drawing.Point(0xd9, 0x44);
+            this.surname.Name = "surname";
+            this.surname.Size = new System.Drawing.Size(200, 0x16);
+            this.surname.TabIndex = 2;
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label1.Location = new System.Drawing.Point(12, 14);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(0x45, 0x10);
+            this.label1.TabIndex = 3;
+            this.label1.Text = "Firma İsmi";
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label2.Location = new System.Drawing.Point(12, 0x2a);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(0x20, 0x10);
+            this.label2.TabIndex = 3;
+            this.label2.Text = "İsim";
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label3.Location = new System.Drawing.Point(12, 70);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(0x38, 0x10);
+            this.label3.TabIndex = 3;
+            this.label3.Text = "Soyisim";
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label4.Location = new System.Drawing.Point(12, 0x63);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(0x2c, 0x10);
+            this.label4.TabIndex = 3;
+            this.label4.Text = "Adres";
+            this.address.BorderStyle = BorderStyle.FixedSingle;
+            this.address.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.address.Location = new System.Drawing.Point(0xd9, 0x61);
+            this.address.Multiline = true;
+            this.address.Name = "address";
+            this.address.Size = new System.Drawing.Size(350, 0x4b);
+            this.address.TabIndex = 4;
+            this.label5.AutoSize = true;
+            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label5.Location = new System.Drawing.Point(12, 180);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(0x2d, 0x10);
+            this.label5.TabIndex = 3;
+            this.label5.Text = "İl / İlçe";
+            this.city.BorderStyle = BorderStyle.FixedSingle;
+            this.city.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.city.Location = new System.Drawing.Point(0xd9, 0xb2);
+            this.city.Name = "city";
+            this.city.Size = new System.Drawing.Size(0xa5, 0x16);
+            this.city.TabIndex = 2;
+            this.town.BorderStyle = BorderStyle.FixedSingle;
+            this.town.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.town.Location = new System.Drawing.Point(0x192, 0xb2);
+            this.town.Name = "town";
+            this.town.Size = new System.Drawing.Size(0xa5, 0x16);
+            this.town.TabIndex = 2;
+            this.label6.AutoSize = true;
+            this.label6.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label6.Location = new System.Drawing.Point(12, 0xec);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(0x95, 0x10);
+            this.label6.TabIndex = 3;
+            this.label6.Text = "Vergi Dairesi / Vergi No";
+            this.taxOffice.BorderStyle = BorderStyle.FixedSingle;
+            this.taxOffice.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.taxOffice.Location = new System.Drawing.Point(0xd9, 0xea);
+            this.taxOffice.Name = "taxOffice";
+            this.taxOffice.Size = new System.Drawing.Size(0xa5, 0x16);
+            this.taxOffice.TabIndex = 2;
+            this.taxNumber.BorderStyle = BorderStyle.FixedSingle;
+            this.taxNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.taxNumber.Location = new System.Drawing.Point(0x192, 0xeb);
+            this.taxNumber.Mask = "000 000 0000";
+            this.taxNumber.Name = "taxNumber";
+            this.taxNumber.Size = new System.Drawing.Size(0xa5, 0x16);
+            this.taxNumber.TabIndex = 5;
+            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.button1.Location = new System.Drawing.Point(0x1ec, 0x107);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(0x4b, 30);
+            this.button1.TabIndex = 6;
+            this.button1.Text = "Kaydet";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new EventHandler(this.button1_Click);
+            this.label7.AutoSize = true;
+            this.label7.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.label7.Location = new System.Drawing.Point(12, 0xd0);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(0x56, 0x10);
+            this.label7.TabIndex = 3;
+            this.label7.Text = "Telefon / Fax";
+            this.phone.BorderStyle = BorderStyle.FixedSingle;
+            this.phone.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.phone.Location = new System.Drawing.Point(0xd9, 0xcf);
+            this.phone.Mask = "0 000 000 0000";
+            this.phone.Name = "phone";
+            this.phone.Size = new System.Drawing.Size(0xa5, 0x16);
+            this.phone.TabIndex = 7;
+            this.fax.BorderStyle = BorderStyle.FixedSingle;
+            this.fax.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0xa2);
+            this.fax.Location = new System.Drawing.Point(0x192, 0xce);
+            this.fax.Mask = "0 000 000 0000";
+            this.fax.Name = "fax";
+            this.fax.Size = new System.Drawing.Size(0xa5, 0x16);
+            this.fax.TabIndex = 8;
+            base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new System.Drawing.Size(0x243, 0x132);
+            base.Controls.Add(this.fax);
+            base.Controls.Add(this.phone);
+            base.Controls.Add(this.button1);
+            base.Controls.Add(this.taxNumber);
+            base.Controls.Add(this.address);
+            base.Controls.Add(this.label6);
+            base.Controls.Add(this.label7);
+            base.Controls.Add(this.label5);
+            base.Controls.Add(this.label4);
+            base.Controls.Add(this.label3);
+            base.Controls.Add(this.label2);
+            base.Controls.Add(this.label1);
+            base.Controls.Add(this.taxOffice);
+            base.Controls.Add(this.town);
+            base.Controls.Add(this.city);
+            base.Controls.Add(this.surname);
+            base.Controls.Add(this.name);
+            base.Controls.Add(this.companyName);
+            base.FormBorderStyle = FormBorderStyle.FixedSingle;
+            base.Icon = (System.Drawing.Icon) resources.GetObject("$this.Icon");
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "companyInfo";
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Firma Bilgileri";
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+
+        private void loadCompanyInfo()
+        {
+            this.connection.Open();
+            SQLiteCommand cmd = new SQLiteCommand("SELECT * FROM companyInfo WHERE type = 'companyInfo' ", this.connection);
+            SQLiteDataReader dr = null;
+            try
+            {
+                dr = cmd.ExecuteReader();
+                dr.Read();
+                if (dr.HasRows)
+                {
+                    this.companyName.Text = dr["companyName"].ToString();
+                    this.name.Text = dr["name"].ToString();
+                    this.surname.Text = dr["surname"].ToString();
+                    this.address.Text = dr["address"].ToString();
+                    this.city.Text = dr["city"].ToString();
+                    this.town.Text = dr["town"].ToString();
+                    this.phone.Text = dr["phone"].ToString();
+                    this.fax.Text = dr["fax"].ToString();
+                    this.taxOffice.Text = dr["taxOffice"].ToString();
+                    this.taxNumber.Text = dr["taxNumber"].ToString();
+                    this.checkFirstLogin = Convert.ToBoolean(dr["firstLogin"]);
+                }
+                dr.Close();
+            }
+            catch (SQLiteException error)
+            {
+                this.LogAction.LogWrite(error.Message.ToString() + "\r\n" + error.StackTrace.ToString(), "SQLite [companyInfo, Select]");
+            }
+            this.connection.Close();
+        }
+    }
+}
