@@ -73,7 +73,7 @@ namespace NordeRix
                 randomNumberTree = rastgeleTree.Next(0, 0x3e8);
                 string XMLDosyaAdi = "memberData_" + GetMd5Hash(md5Hash, tarih.ToString() + randomNumberOne + randomNumberTwo + randomNumberTree);
                 this.generateMemberData(XMLDosyaAdi);
-                if (File.Exists("upload/" + XMLDosyaAdi + ".xml") && this.ftpUploadFile(@"upload\" + XMLDosyaAdi + ".xml"))
+                if (File.Exists("upload/" + XMLDosyaAdi + ".xml") && ftpUploadFile(@"upload\" + XMLDosyaAdi + ".xml"))
                 {
                     meUploaded = true;
                 }
@@ -138,12 +138,12 @@ namespace NordeRix
             return sBuilder.ToString();
         }
 
-        private bool ftpUploadFile(string file)
+        internal static bool ftpUploadFile(string file)
         {
             bool result = false;
             try
             {
-                FtpWebRequest request = (FtpWebRequest) WebRequest.Create("ftp://203.0.113.10/norderix/" + Path.GetFileName(file));
+                FtpWebRequest request = (FtpWebRequest) WebRequest.Create(Properties.Settings.Default.ftpUploadUrl + Path.GetFileName(file));
                 request.Method = "STOR";
                 request.Credentials = new NetworkCredential("<ftp-user>", "<ftp-password>");
                 request.UsePassive = true;

@@ -597,36 +597,42 @@ namespace NordeRix
          this.toolboxNewButton.Name = "toolboxNewButton";
          this.toolboxNewButton.Size = new System.Drawing.Size(139, 22);
          this.toolboxNewButton.Text = "Yeni (F6)";
+         this.toolboxNewButton.Click += new System.EventHandler(this.invoiceMainNew_Click);
          // 
          // toolboxSaveButton
          // 
          this.toolboxSaveButton.Name = "toolboxSaveButton";
          this.toolboxSaveButton.Size = new System.Drawing.Size(139, 22);
          this.toolboxSaveButton.Text = "Kaydet (F2)";
+         this.toolboxSaveButton.Click += new System.EventHandler(this.invoiceSellMainSave_Click);
          // 
          // toolboxEditButton
          // 
          this.toolboxEditButton.Name = "toolboxEditButton";
          this.toolboxEditButton.Size = new System.Drawing.Size(139, 22);
          this.toolboxEditButton.Text = "Düzenle (F3)";
+         this.toolboxEditButton.Click += new System.EventHandler(this.invoiceMainEditButton_Click);
          // 
          // toolboxDeleteButton
          // 
          this.toolboxDeleteButton.Name = "toolboxDeleteButton";
          this.toolboxDeleteButton.Size = new System.Drawing.Size(139, 22);
          this.toolboxDeleteButton.Text = "Sil (F4)";
+         this.toolboxDeleteButton.Click += new System.EventHandler(this.invoiceMainDeleteButton_Click);
          // 
          // toolboxCancelButton
          // 
          this.toolboxCancelButton.Name = "toolboxCancelButton";
          this.toolboxCancelButton.Size = new System.Drawing.Size(139, 22);
          this.toolboxCancelButton.Text = "Vazgeç (F7)";
+         this.toolboxCancelButton.Click += new System.EventHandler(this.invoiceMainCancelButton_Click);
          // 
          // toolboxListButton
          // 
          this.toolboxListButton.Name = "toolboxListButton";
          this.toolboxListButton.Size = new System.Drawing.Size(139, 22);
          this.toolboxListButton.Text = "Listele (F5)";
+         this.toolboxListButton.Click += new System.EventHandler(this.invoiceListButton_Click);
          // 
          // lastStatusDesc
          // 

@@ -2135,7 +2135,7 @@ namespace NordeRix
       /// </summary>
       private void loadBannerFromInternet()
       {
-         String bannerListXmlPath = "http://www.banner-host.example/desktop/xml/bannerList.xml";
+         String bannerListXmlPath = Properties.Settings.Default.bannerListUrl;
 
          XmlTextReader bannerXmlReader = new XmlTextReader(bannerListXmlPath);
          // DTD processing is prohibited, so a document with a DOCTYPE is rejected rather than

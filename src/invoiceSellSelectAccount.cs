@@ -218,6 +218,7 @@ namespace NordeRix
             this.selectAccountListSearchButton.Text = "Ara";
             this.selectAccountListSearchButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.selectAccountListSearchButton.UseVisualStyleBackColor = true;
+            this.selectAccountListSearchButton.Click += new System.EventHandler(this.accountListViewSearch);
             // 
             // selectAccountListSearch
             // 

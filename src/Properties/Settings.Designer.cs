@@ -22,5 +22,23 @@ namespace NordeRix.Properties {
                 return ((string)(this["NordeRixConnectionString"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8765/desktop/xml/bannerList.xml")]
+        public string bannerListUrl {
+            get {
+                return ((string)(this["bannerListUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ftp://127.0.0.1:2121/norderix/")]
+        public string ftpUploadUrl {
+            get {
+                return ((string)(this["ftpUploadUrl"]));
+            }
+        }
     }
 }
