@@ -198,6 +198,8 @@ namespace NordeRix
          if (invoiceSellDetail.NewRowIndex == e.RowIndex)
          {
             int newRowIndex = invoiceSellDetail.NewRowIndex;
+            // Mono keeps a current new row as the new row through the toggle below.
+            invoiceSellDetail.CurrentCell = null;
             invoiceSellDetail.AllowUserToAddRows = false;
             invoiceSellDetail.Rows.Add();
             invoiceSellDetail.Rows[e.RowIndex].Cells["productCode"].Selected = true;
@@ -2303,6 +2305,7 @@ namespace NordeRix
             int rowIndex = invoiceSellDetail.Rows.Count - 1;
             if (rowIndex == invoiceSellDetail.NewRowIndex)
             {
+               invoiceSellDetail.CurrentCell = null;
                invoiceSellDetail.AllowUserToAddRows = false;
                invoiceSellDetail.Rows.Add();
                invoiceSellDetail.AllowUserToAddRows = true;
@@ -2311,9 +2314,12 @@ namespace NordeRix
             // The code is written first because it triggers findProduct, which sets the quantity
             // to 1. The next line then writes the entered quantity over it. If the lookup merges
             // this row into an existing one, mergeRows adds invoiceAddSpeedQuantity instead of
-            // that 1.
+            // that 1, and the row is gone: rowIndex is then the new row, which is left alone.
             invoiceSellDetail.Rows[rowIndex].Cells["productCode"].Value = globalVars.invoiceAddSpeedBarcode;
-            invoiceSellDetail.Rows[rowIndex].Cells["productQuantity"].Value = globalVars.invoiceAddSpeedQuantity.ToString();
+            if (rowIndex != invoiceSellDetail.NewRowIndex)
+            {
+               invoiceSellDetail.Rows[rowIndex].Cells["productQuantity"].Value = globalVars.invoiceAddSpeedQuantity.ToString();
+            }
 
             invoiceSellDetail.Rows[invoiceSellDetail.NewRowIndex].Cells["productCode"].Selected = true;
          }

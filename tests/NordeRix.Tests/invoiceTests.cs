@@ -22,13 +22,12 @@ namespace NordeRix.Tests
         }
 
         /// <summary>Types a code into a new line, as the user does in the grid's last row.</summary>
-        private static int type(invoiceMain form, string code, Action<Form> handle = null)
+        private static System.Collections.Generic.List<Form> type(invoiceMain form, string code, Action<Form> handle = null)
         {
             DataGridView lines = grid(form);
             int row = lines.Rows.Add();
             lines.CurrentCell = lines.Rows[row].Cells["productCode"];
-            modal(() => lines.Rows[row].Cells["productCode"].Value = code, handle);
-            return row;
+            return modal(() => lines.Rows[row].Cells["productCode"].Value = code, handle);
         }
 
         private static string cell(invoiceMain form, int row, string column)
@@ -60,7 +59,8 @@ namespace NordeRix.Tests
             invoiceMain form = open("sell");
             Assert.Equal("Müşteri A.Ş.", text(form, "accountName"));
 
-            int row = type(form, "P1");
+            type(form, "P1");
+            int row = 0;
             grid(form).Rows[row].Cells["productQuantity"].Value = "2";
             Assert.Equal("Ürün P1", cell(form, row, "productName"));
             Assert.Equal("200,00", text(form, "priceTotal"));
@@ -93,7 +93,8 @@ namespace NordeRix.Tests
             Assert.Equal("Tedarikçi Ltd.", text(form, "accountName"));
             control<ComboBox>(form, "invoiceBuyAction").SelectedIndex = 1;
 
-            int row = type(form, "P1");
+            type(form, "P1");
+            int row = 0;
             grid(form).Rows[row].Cells["productQuantity"].Value = "3";
             Assert.Equal("177,00", text(form, "priceTotalInTax"));
             Assert.Empty(modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()));
@@ -101,6 +102,164 @@ namespace NordeRix.Tests
             Assert.Equal("transfer", scalar("SELECT invoiceBuyAction FROM invoiceMaster WHERE invoiceAction = 'buy'"));
             Assert.Equal(1L, count("SELECT COUNT(*) FROM stockAction WHERE act = 'in' AND src = 'transfer' AND quantityAdd = 3 AND quantityAfterAction = 13"));
             Assert.Equal(13L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void pickers_fillTheAccountAndTheLine()
+        {
+            addAccount("C1", "Birinci A.Ş.");
+            addAccount("C2", "İkinci Ltd.");
+            addProduct("P1", "8690001", 50, 100, 10);
+            addProduct("P2", "8690002", 20, 40, 10);
+            invoiceMain form = open("sell");
+
+            modal(() => call(form, "accountCode_Clicked", form, EventArgs.Empty), picker =>
+            {
+                ListView accounts = control<ListView>(picker, "accountListView");
+                control<TextBox>(picker, "selectAccountListSearch").Text = "İkinci";
+                Assert.Single(accounts.Items);
+                accounts.Items[0].Selected = true;
+                control<Button>(picker, "selectAccountButton").PerformClick();
+            });
+            Assert.Equal("C2", text(form, "accountCode"));
+            Assert.Equal("İkinci Ltd.", text(form, "accountName"));
+
+            DataGridView lines = grid(form);
+            lines.CurrentCell = lines.Rows[lines.NewRowIndex].Cells["productCode"];
+            modal(() => call(form, "invoiceCellDetail_DoubleClick", lines, new DataGridViewCellEventArgs(3, lines.NewRowIndex)), picker =>
+            {
+                ListView products = control<ListView>(picker, "productListView");
+                Assert.Equal(2, products.Items.Count);
+                control<TextBox>(picker, "productSearchText").Text = "P2";
+                Assert.Single(products.Items);
+                products.Items[0].Selected = true;
+                control<Button>(picker, "productListSelectButton").PerformClick();
+            });
+            Assert.Equal("P2", cell(form, 0, "productCode"));
+            Assert.Equal("Ürün P2", cell(form, 0, "productName"));
+            Assert.Equal("47,20", text(form, "priceTotalInTax"));
+            form.Close();
+        }
+
+        [Fact]
+        public void lines_lowerCaseCodeAndBarcodeFindTheProduct_repeatsMerge_deleteUpdatesTotals()
+        {
+            addProduct("P1", "8690001", 50, 100, 10);
+            addProduct("P2", "8690002", 20, 40, 10);
+            invoiceMain form = open("sell");
+            type(form, "p1");
+            Assert.Equal("P1", cell(form, 0, "productCode"));
+            type(form, "8690001");
+            Assert.Equal(1, lineCount(form));
+            Assert.Equal("2", cell(form, 0, "productQuantity"));
+            type(form, "P2");
+            Assert.Equal(2, lineCount(form));
+            Assert.Equal("283,20", text(form, "priceTotalInTax"));
+
+            var seen = modal(() => call(form, "invoiceSellDetail_CellClick", grid(form), new DataGridViewCellEventArgs(15, 1)));
+            Assert.True(isMessage(seen.Single()));
+            Assert.Equal(1, lineCount(form));
+            Assert.Equal("236,00", text(form, "priceTotalInTax"));
+            Assert.Equal("1", text(form, "addedRowSize"));
+            form.Close();
+        }
+
+        [Fact]
+        public void negativeStock_warnsAndSavesOnlyWhenAccepted()
+        {
+            addAccount("C1", "Müşteri");
+            addProduct("P1", "8690001", 50, 100, 1);
+            invoiceMain form = open("sell");
+            control<TextBox>(form, "accountCode").Text = "C1";
+            type(form, "P1");
+            int row = 0;
+            grid(form).Rows[row].Cells["productQuantity"].Value = "3";
+
+            var seen = modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick(), null, DialogResult.No);
+            Assert.Equal(2, seen.Count);
+            Assert.Equal(0L, count("SELECT COUNT(*) FROM invoiceMaster"));
+
+            seen = modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick());
+            Assert.Single(seen);
+            Assert.Equal(-2L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void unknownAccountAndNoLines_areRefusedWithAMessage()
+        {
+            invoiceMain form = open("sell");
+            control<TextBox>(form, "accountCode").Text = "YOK";
+            Assert.Single(modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()));
+            Assert.Equal(0L, count("SELECT COUNT(*) FROM invoiceMaster"));
+            form.Close();
+        }
+
+        [Fact]
+        public void quickAdd_mergesRepeatsIntoOneLine_andIgnoresABadQuantity()
+        {
+            addProduct("P1", "8690001", 50, 100, 10);
+            invoiceMain form = open("sell");
+            DataGridView lines = grid(form);
+            lines.CurrentCell = lines.Rows[lines.NewRowIndex].Cells["productCode"];
+            key(form, Keys.F12, dialog =>
+            {
+                TextBox barcode = control<TextBox>(dialog, "productBarcode");
+                TextBox quantity = control<TextBox>(dialog, "productQuantity");
+                Assert.Equal("1", quantity.Text);
+                barcode.Text = "P1";
+                quantity.Text = "3";
+                ((invoiceSpeedAdd)dialog).button1.PerformClick();
+                Assert.Equal("", barcode.Text);
+                barcode.Text = "8690001";
+                quantity.Text = "2";
+                call(dialog, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                barcode.Text = "P1";
+                quantity.Text = "0";
+                ((invoiceSpeedAdd)dialog).button1.PerformClick();
+            });
+            Assert.Equal(1, lineCount(form));
+            Assert.Equal("5", cell(form, 0, "productQuantity"));
+            Assert.Equal("590,00", text(form, "priceTotalInTax"));
+            form.Close();
+        }
+
+        [Fact]
+        public void unknownCode_createsTheProductThroughBothDialogs_andFillsTheLine()
+        {
+            addAccount("C1", "Müşteri");
+            invoiceMain form = open("sell");
+            control<TextBox>(form, "accountCode").Text = "C1";
+            var seen = type(form, "URUN7", dialog =>
+            {
+                if (dialog is invoiceStockAddSelection)
+                {
+                    control<Button>(dialog, "codeButton").PerformClick();
+                }
+                else if (dialog is invoiceStockAddAdd)
+                {
+                    Assert.Equal("URUN7", control<TextBox>(dialog, "code").Text);
+                    Assert.Single(modal(() => control<Button>(dialog, "saveButton").PerformClick()));
+                    control<TextBox>(dialog, "barcode").Text = "8699999";
+                    control<TextBox>(dialog, "productName").Text = "Yeni Ürün";
+                    control<TextBox>(dialog, "priceSell").Text = "12,50";
+                    control<ComboBox>(dialog, "priceSellTaxInc").SelectedIndex = 1;
+                    control<Button>(dialog, "saveButton").PerformClick();
+                }
+            });
+            Assert.True(globalVars.invoiceStockSelectionAdd);
+            Assert.Equal("Yeni Ürün", cell(form, 0, "productName"));
+            Assert.Equal("KDV Dahil", cell(form, 0, "productPriceSellTax"));
+            Assert.Equal("12,50", text(form, "priceTotalInTax"));
+            Assert.Equal("Bilgilendirme", modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()).Single().Text);
+            Assert.Equal(1L, count("SELECT COUNT(*) FROM invoiceDetail WHERE productName = 'Yeni Ürün'"));
+            Assert.Equal(-1L, scalar("SELECT stock FROM stock WHERE code = 'URUN7' AND barcode = '8699999' AND priceSell = 12.5 AND priceSellTaxInc = 1"));
+
+            Assert.Empty(type(form, "urun7"));
+            Assert.Equal("URUN7", cell(form, 0, "productCode"));
+            Assert.Empty(type(form, "8699999"));
+            Assert.Equal("2", cell(form, 0, "productQuantity"));
             form.Close();
         }
     }

@@ -79,17 +79,23 @@ namespace NordeRix.Tests
         protected static List<Form> modal(Action action, Action<Form> handle = null, DialogResult answer = DialogResult.Yes)
         {
             List<Form> seen = new List<Form>();
+            Exception failure = null;
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (form.Modal && form.Visible && !seen.Contains(form))
+                    if (form.Modal && form.Visible && !seen.Contains(form) && !before.Contains(form))
                     {
                         seen.Add(form);
-                        if (handle != null)
+                        try
                         {
-                            handle(form);
+                            handle?.Invoke(form);
+                        }
+                        catch (Exception error)
+                        {
+                            failure = failure ?? error;
                         }
                         if (form.Visible && !form.IsDisposed)
                         {
@@ -106,6 +112,10 @@ namespace NordeRix.Tests
             finally
             {
                 timer.Dispose();
+            }
+            if (failure != null)
+            {
+                throw new Exception("In a dialog: " + failure.Message, failure);
             }
             return seen;
         }
