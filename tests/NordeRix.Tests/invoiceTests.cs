@@ -262,5 +262,105 @@ namespace NordeRix.Tests
             Assert.Equal("2", cell(form, 0, "productQuantity"));
             form.Close();
         }
+
+        private static invoiceMain savedSale()
+        {
+            addAccount("C1", "Müşteri");
+            addProduct("P1", "8690001", 50, 100, 10);
+            addProduct("P2", "8690002", 20, 40, 10);
+            scalar("UPDATE parameterList SET parameterValue = '0' WHERE parameterName = 'invoiceSaveAfterClear'");
+            invoiceMain form = open("sell");
+            control<TextBox>(form, "accountCode").Text = "C1";
+            type(form, "P1");
+            grid(form).Rows[0].Cells["productQuantity"].Value = "2";
+            type(form, "P2");
+            Assert.Empty(modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()));
+            return form;
+        }
+
+        private static void pickFirstInvoice(Form list)
+        {
+            control<ListView>(list, "invoiceListView").Items[0].Selected = true;
+            control<Button>(list, "invoiceListSelectButton").PerformClick();
+        }
+
+        [Fact]
+        public void storedSale_isListedLoadedEditedCancelledAndDeleted_byTheKeys()
+        {
+            invoiceMain form = savedSale();
+            Assert.Equal("Eklendi", text(form, "lastStatusDesc"));
+            Assert.False(grid(form).Enabled);
+            Assert.Equal(2, lineCount(form));
+
+            key(form, Keys.F6);
+            Assert.Equal(0, lineCount(form));
+            key(form, Keys.F5, pickFirstInvoice);
+            Assert.Equal(2, lineCount(form));
+            Assert.Equal("Müşteri", text(form, "accountName"));
+            Assert.Equal("283,20", text(form, "priceTotalInTax"));
+            Assert.Equal("KDV Hariç", cell(form, 0, "productPriceSellTax"));
+
+            key(form, Keys.F3);
+            grid(form).Rows[0].Cells["productQuantity"].Value = "5";
+            key(form, Keys.F7);
+            Assert.Equal("2", cell(form, 0, "productQuantity"));
+
+            key(form, Keys.F3);
+            grid(form).Rows[0].Cells["productQuantity"].Value = "4";
+            modal(() => call(form, "invoiceSellDetail_CellClick", grid(form), new DataGridViewCellEventArgs(15, 1)));
+            Assert.Equal("472,00", text(form, "priceTotalInTax"));
+            key(form, Keys.F2);
+            Assert.Equal("Güncellendi", text(form, "lastStatusDesc"));
+            Assert.Equal(4L, scalar("SELECT productQuantity FROM invoiceDetail WHERE productCode = 'P1'"));
+            Assert.Equal(472.0, scalar("SELECT totalInTax FROM invoiceMaster"));
+            Assert.Equal(0L, count("SELECT COUNT(*) FROM invoiceDetail WHERE productCode = 'P2'"));
+            Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P2'"));
+
+            key(form, Keys.F4);
+            Assert.Equal(0L, count("SELECT COUNT(*) FROM invoiceMaster") + count("SELECT COUNT(*) FROM invoiceDetail") + count("SELECT COUNT(*) FROM stockAction WHERE act = 'out'"));
+            Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void editedLine_withAnotherProduct_movesTheStockMovementToIt()
+        {
+            invoiceMain form = savedSale();
+            addProduct("P3", "8690003", 30, 60, 5);
+            key(form, Keys.F5, pickFirstInvoice);
+            key(form, Keys.F3);
+            grid(form).Rows[1].Cells["productCode"].Value = "P3";
+            key(form, Keys.F2);
+            Assert.Equal("P3", scalar("SELECT productCode FROM invoiceDetail WHERE id = 2"));
+            Assert.Equal(3L, scalar("SELECT stockId FROM stockAction WHERE act = 'out' AND invoiceDetailId = 2"));
+            Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P2'"));
+            Assert.Equal(4L, scalar("SELECT stock FROM stock WHERE code = 'P3'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void dosyaMenu_itemsDoWhatTheirButtonsDo()
+        {
+            invoiceMain form = savedSale();
+            ToolStripDropDownButton menu = (ToolStripDropDownButton)control<ToolStrip>(form, "toolStrip1").Items[0];
+            Func<string, ToolStripItem> item = name => menu.DropDownItems[name];
+
+            modal(() => item("toolboxNewButton").PerformClick());
+            Assert.Equal("Yeni kayıt bekliyor", text(form, "lastStatusDesc"));
+            modal(() => item("toolboxListButton").PerformClick(), pickFirstInvoice);
+            Assert.Equal("Düzenleme", text(form, "lastStatusDesc"));
+            modal(() => item("toolboxEditButton").PerformClick());
+            Assert.True(grid(form).Enabled);
+            grid(form).Rows[0].Cells["productQuantity"].Value = "3";
+            modal(() => item("toolboxCancelButton").PerformClick());
+            Assert.Equal("2", cell(form, 0, "productQuantity"));
+            modal(() => item("toolboxEditButton").PerformClick());
+            grid(form).Rows[0].Cells["productQuantity"].Value = "3";
+            modal(() => item("toolboxSaveButton").PerformClick());
+            Assert.Equal("Güncellendi", text(form, "lastStatusDesc"));
+            modal(() => item("toolboxDeleteButton").PerformClick());
+            Assert.Equal(0L, count("SELECT COUNT(*) FROM invoiceMaster"));
+            form.Close();
+        }
     }
 }

@@ -46,10 +46,12 @@ namespace NordeRix.Tests
             return Convert.ToInt64(scalar(text, values));
         }
 
+        /// <summary>A product whose stock came in by a transfer (Devir).</summary>
         protected static void addProduct(string code, string barcode, double priceBuy, double priceSell, int stock, int taxRate = 18)
         {
             scalar("INSERT INTO stock (code, barcode, productName, taxRate, priceBuy, priceSell, stock, stockIn) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p6)",
                    code, barcode, "Ürün " + code, taxRate, priceBuy, priceSell, stock);
+            scalar("INSERT INTO stockAction (stockId, src, act, quantityAdd, quantityAfterAction) VALUES ((SELECT MAX(id) FROM stock), 'transfer', 'in', @p0, @p0)", stock);
         }
 
         protected static void addAccount(string code, string companyName)
