@@ -2180,7 +2180,15 @@ namespace NordeRix
          if (Uri.TryCreate(bannerClickUrl, UriKind.Absolute, out bannerUri) &&
              (bannerUri.Scheme == Uri.UriSchemeHttp || bannerUri.Scheme == Uri.UriSchemeHttps))
          {
-            System.Diagnostics.Process.Start(bannerClickUrl);
+            try
+            {
+               System.Diagnostics.Process.Start(bannerClickUrl);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+               // Mono on Linux finds no handler for an address itself; xdg-open opens it there.
+               System.Diagnostics.Process.Start("xdg-open", bannerClickUrl);
+            }
          }
       }
 
