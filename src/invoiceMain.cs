@@ -2313,6 +2313,7 @@ namespace NordeRix
             int rowIndex = invoiceSellDetail.Rows.Count - 1;
             if (rowIndex == invoiceSellDetail.NewRowIndex)
             {
+               // As in invoiceCellDetail_DoubleClick: Mono keeps a current new row as the new row.
                invoiceSellDetail.CurrentCell = null;
                invoiceSellDetail.AllowUserToAddRows = false;
                invoiceSellDetail.Rows.Add();

@@ -90,11 +90,14 @@ namespace NordeRix
                 return;
             }
 
-            command = new SQLiteCommand("INSERT INTO member (userName, password, name, surname) VALUES (@userName, @password, @name, @surname) ", connection);
             if (globalVars.userInfoUserEditMode)
             {
                 command = new SQLiteCommand("UPDATE member SET userName = @userName, password = @password, name = @name, surname = @surname WHERE userName = @WH_userName ", connection);
                 command.Parameters.AddWithValue("@WH_userName", globalVars.userInfoUserSelected);
+            }
+            else
+            {
+                command = new SQLiteCommand("INSERT INTO member (userName, password, name, surname) VALUES (@userName, @password, @name, @surname) ", connection);
             }
             command.Parameters.AddWithValue("@userName", userName.Text);
             command.Parameters.AddWithValue("@password", password.Text);
