@@ -102,6 +102,9 @@ namespace NordeRix.Tests
             Assert.Equal("transfer", scalar("SELECT invoiceBuyAction FROM invoiceMaster WHERE invoiceAction = 'buy'"));
             Assert.Equal(1L, count("SELECT COUNT(*) FROM stockAction WHERE act = 'in' AND src = 'transfer' AND quantityAdd = 3 AND quantityAfterAction = 13"));
             Assert.Equal(13L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+
+            scalar("INSERT INTO invoiceMaster (documentNumber, invoiceAction) VALUES ('EVN-9', 'sell')");
+            key(form, Keys.F5, list => Assert.Equal("EVN-00000001", control<ListView>(list, "invoiceListView").Items.Cast<ListViewItem>().Single().SubItems[1].Text));
             form.Close();
         }
 
@@ -119,6 +122,9 @@ namespace NordeRix.Tests
                 ListView accounts = control<ListView>(picker, "accountListView");
                 control<TextBox>(picker, "selectAccountListSearch").Text = "İkinci";
                 Assert.Single(accounts.Items);
+                addAccount("C3", "İkinci Şube");
+                control<Button>(picker, "selectAccountListSearchButton").PerformClick();
+                Assert.Equal(2, accounts.Items.Count);
                 accounts.Items[0].Selected = true;
                 control<Button>(picker, "selectAccountButton").PerformClick();
             });
