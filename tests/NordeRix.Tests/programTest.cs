@@ -64,11 +64,6 @@ namespace NordeRix.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        protected static object field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
         protected static void call(object target, string name, params object[] arguments)
         {
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
