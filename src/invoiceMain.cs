@@ -1040,6 +1040,7 @@ namespace NordeRix
          String formValidateCheckMessage = "Formda eksik, geçersiz alanlar veya hata var\n";
          bool okData = true;
          bool okSql = true;
+         bool loadSavedInvoice = false;
 
          String invoiceAction = "sell";
          if (globalVars.invoiceMainAction == "buy")
@@ -1298,11 +1299,12 @@ namespace NordeRix
                               try
                               {
                                  invoiceDetailUpdateCommand.ExecuteNonQuery();
-                                 // stockAction is rewritten only when the line now points to a
-                                 // different product, and both products' totals are then rebuilt
-                                 // from stockAction. An id of 0 means the stored line or the new
-                                 // product id was not found, and nothing is moved.
-                                 if (productIdDBOld != productIdDBNew && productIdDBOld > 0 && productIdDBNew > 0)
+                                 // stockAction is rewritten when the line now points to a
+                                 // different product or holds another quantity, and both products'
+                                 // totals are then rebuilt from stockAction. An id of 0 means the
+                                 // stored line or the new product id was not found, and nothing is
+                                 // moved.
+                                 if ((productIdDBOld != productIdDBNew || productQuantityDBOld != productQuantityDBNew) && productIdDBOld > 0 && productIdDBNew > 0)
                                  {
                                     SQLiteCommand invoiceStockActionUpdateCommand = new SQLiteCommand("UPDATE stockAction SET stockId = @stockId, quantityAdd = @quantityAdd WHERE invoiceMasterId = @invoiceMasterId AND invoiceDetailId = @invoiceDetailId " , connection);
     
@@ -1475,6 +1477,7 @@ namespace NordeRix
                   // row of invoiceMaster. ExecuteScalar takes the first row, and the insert just
                   // made keeps the table from being empty.
                   int masterId = int.Parse(invoiceSaveCommand.ExecuteScalar().ToString());
+                  globalVars.invoiceSelectedId = masterId;
 
                   int rowCount = invoiceSellDetail.Rows.Count;
                   if (rowCount > 1)
@@ -1598,12 +1601,19 @@ namespace NordeRix
                      invoiceButtonActivity("editList");
                      lockFormOpen(false);
                      lastStatusDesc.Text = "Eklendi";
+                     loadSavedInvoice = true;
                   }
                }
 
             }
             myTransaction.Commit();
             connection.Close();
+            // The invoice left on screen is reloaded as Listele loads it, with its line ids, so
+            // Edit, Cancel and Delete act on it.
+            if (loadSavedInvoice)
+            {
+               loadInvoiceData();
+            }
          }
          else
          {
@@ -2170,6 +2180,11 @@ namespace NordeRix
             }
             catch
             {
+            }
+            finally
+            {
+               // Each open reader holds one of the two connections to the banner host.
+               bannerXmlReader.Close();
             }
       }
       private void bannerArea_1_Click(object sender, EventArgs e)

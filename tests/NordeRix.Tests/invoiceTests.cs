@@ -328,19 +328,57 @@ namespace NordeRix.Tests
             form.Close();
         }
 
+        /// <summary>Picks the stored invoice with Listele, changes one cell in edit mode and saves.</summary>
+        private static void editStored(invoiceMain form, int row, string column, string value)
+        {
+            key(form, Keys.F5, pickFirstInvoice);
+            key(form, Keys.F3);
+            grid(form).Rows[row].Cells[column].Value = value;
+            key(form, Keys.F2);
+        }
+
         [Fact]
         public void editedLine_withAnotherProduct_movesTheStockMovementToIt()
         {
             invoiceMain form = savedSale();
             addProduct("P3", "8690003", 30, 60, 5);
-            key(form, Keys.F5, pickFirstInvoice);
-            key(form, Keys.F3);
-            grid(form).Rows[1].Cells["productCode"].Value = "P3";
-            key(form, Keys.F2);
+            editStored(form, 1, "productCode", "P3");
             Assert.Equal("P3", scalar("SELECT productCode FROM invoiceDetail WHERE id = 2"));
             Assert.Equal(3L, scalar("SELECT stockId FROM stockAction WHERE act = 'out' AND invoiceDetailId = 2"));
             Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P2'"));
             Assert.Equal(4L, scalar("SELECT stock FROM stock WHERE code = 'P3'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void editedLine_withAnotherQuantity_rewritesItsStockMovement()
+        {
+            invoiceMain form = savedSale();
+            editStored(form, 0, "productQuantity", "5");
+            Assert.Equal(5L, scalar("SELECT quantityAdd FROM stockAction WHERE act = 'out' AND invoiceDetailId = 1"));
+            Assert.Equal(5L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+            Assert.Equal(5L, scalar("SELECT stockOut FROM stock WHERE code = 'P1'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void saleLeftOnScreen_isCancelledEditedAndDeletedAsTheStoredInvoice()
+        {
+            invoiceMain form = savedSale();
+            key(form, Keys.F3);
+            grid(form).Rows[0].Cells["productQuantity"].Value = "7";
+            key(form, Keys.F7);
+            Assert.Equal("2", cell(form, 0, "productQuantity"));
+            key(form, Keys.F3);
+            grid(form).Rows[0].Cells["productQuantity"].Value = "5";
+            key(form, Keys.F2);
+            Assert.Equal("Güncellendi", text(form, "lastStatusDesc"));
+            Assert.Equal(2L, count("SELECT COUNT(*) FROM invoiceDetail"));
+            Assert.Equal(5L, scalar("SELECT productQuantity FROM invoiceDetail WHERE productCode = 'P1'"));
+
+            key(form, Keys.F4);
+            Assert.Equal(0L, count("SELECT COUNT(*) FROM invoiceMaster") + count("SELECT COUNT(*) FROM invoiceDetail") + count("SELECT COUNT(*) FROM stockAction WHERE act = 'out'"));
+            Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
             form.Close();
         }
 

@@ -40,15 +40,23 @@ namespace NordeRix.Tests
             Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
 
             globalVars.invoiceMainAction = "sell";
-            invoiceMain form = new invoiceMain();
-            PictureBox banner = control<PictureBox>(form, "bannerArea_1");
-            Assert.Equal(new System.Drawing.Size(728, 90), banner.Image.Size);
+            invoiceMain form = null;
+            PictureBox banner = null;
+            for (int opening = 0; opening < 3; opening++)
+            {
+                form?.Close();
+                form = new invoiceMain();
+                form.Show();
+                banner = control<PictureBox>(form, "bannerArea_1");
+                Assert.Equal(new System.Drawing.Size(728, 90), banner.Image.Size);
+            }
             call(form, "bannerArea_1_Click", banner, EventArgs.Empty);
             for (int i = 0; i < 50 && !File.Exists(Path.Combine(opener, "opened")); i++)
             {
                 System.Threading.Thread.Sleep(100);
             }
             Assert.Equal("http://127.0.0.1:8765/desktop/index.html", File.ReadAllText(Path.Combine(opener, "opened")).Trim());
+            form.Close();
         }
 
         [Fact]
