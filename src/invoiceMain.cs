@@ -2071,6 +2071,9 @@ namespace NordeRix
                invoiceSellDetail.Rows[rowDetailId].Cells["productPriceBuyTotalInTax"].Value = string.Format("{0:###,###,##0.00}", listDetailCommandData["productPriceBuyTotalInTax"]);
             }
             invoiceSellDetail.AllowUserToAddRows = true;
+            // The cell writes above ran updatePriceTotal while the new row was off, so with one line
+            // it added nothing. Summing again now gives the footer and the line count.
+            updatePriceTotal();
             // The loaded invoice stays view-only until Edit enables the grid again through
             // lockFormOpen.
             invoiceSellDetail.Enabled = false;

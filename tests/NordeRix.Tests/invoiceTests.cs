@@ -383,6 +383,28 @@ namespace NordeRix.Tests
         }
 
         [Fact]
+        public void storedOneLineSale_loadsItsTotalsAndLineCount_andSavesAHeaderChange()
+        {
+            addAccount("C1", "Müşteri");
+            addProduct("P1", "8690001", 50, 100, 10);
+            invoiceMain form = open("sell");
+            control<TextBox>(form, "accountCode").Text = "C1";
+            type(form, "P1");
+            grid(form).Rows[0].Cells["productQuantity"].Value = "3";
+            Assert.Empty(modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()));
+            key(form, Keys.F5, pickFirstInvoice);
+            Assert.Equal("354,00", text(form, "priceTotalInTax"));
+            Assert.Equal("1", text(form, "addedRowSize"));
+
+            key(form, Keys.F3);
+            control<ComboBox>(form, "paymentType").SelectedIndex = 1;
+            key(form, Keys.F2);
+            Assert.Equal("Güncellendi", text(form, "lastStatusDesc"));
+            Assert.Equal("credit", scalar("SELECT paymentType FROM invoiceMaster"));
+            form.Close();
+        }
+
+        [Fact]
         public void dosyaMenu_itemsDoWhatTheirButtonsDo()
         {
             invoiceMain form = savedSale();
