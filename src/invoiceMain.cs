@@ -593,89 +593,100 @@ namespace NordeRix
                checkProductCommand.Parameters.AddWithValue("@WH_codeUpper", productCode.ToUpper());
                checkProductCommand.Parameters.AddWithValue("@WH_barcode", productCode);
                SQLiteDataReader checkProductCommandData = null;
-               checkProductCommandData = checkProductCommand.ExecuteReader();
-               checkProductCommandData.Read();
-
-               if (checkProductCommandData.HasRows == true)
+               // A lookup that throws, such as on a tax flag other than 0 or 1, still releases the
+               // reader and the connection, so later lookups can open it again.
+               try
                {
-                  Double productPriceBuy = Convert.ToDouble(checkProductCommandData["priceBuy"].ToString());
-                  Double productPriceSell = Convert.ToDouble(checkProductCommandData["priceSell"].ToString());
-                  Int32 productTaxRate = Convert.ToInt32(checkProductCommandData["taxRate"].ToString());
+                  checkProductCommandData = checkProductCommand.ExecuteReader();
+                  checkProductCommandData.Read();
 
-                  // Each assignment raises CellValueChanged, and the quantity, tax-mode and rate
-                  // cells recalculate the row along the way. The final calculateRow is the one
-                  // that sees every field filled.
-                  invoiceSellDetail.Rows[row].Cells["productId"].Value = checkProductCommandData["id"].ToString();
-                  invoiceSellDetail.Rows[row].Cells["productName"].Value = checkProductCommandData["productName"].ToString();
-                  invoiceSellDetail.Rows[row].Cells["productQuantity"].Value = "1";
-                  invoiceSellDetail.Rows[row].Cells["productPriceBuy"].Value = string.Format("{0:0.00}", productPriceBuy);
-                  // The combo Items hold "KDV Hariç" at 0 and "KDV Dahil" at 1, so priceBuyTaxInc
-                  // and priceSellTaxInc must be 0 or 1. Any other value throws on the index.
-                  invoiceSellDetail.Rows[row].Cells["productPriceBuyTax"].Value = (invoiceSellDetail.Rows[row].Cells["productPriceBuyTax"] as DataGridViewComboBoxCell).Items[Convert.ToInt32(checkProductCommandData["priceBuyTaxInc"])];
-                  invoiceSellDetail.Rows[row].Cells["productPriceSell"].Value = string.Format("{0:0.00}", productPriceSell);
-                  invoiceSellDetail.Rows[row].Cells["productPriceSellTax"].Value = (invoiceSellDetail.Rows[row].Cells["productPriceSellTax"] as DataGridViewComboBoxCell).Items[Convert.ToInt32(checkProductCommandData["priceSellTaxInc"])];
-                  invoiceSellDetail.Rows[row].Cells["productTaxRate"].Value = productTaxRate;
-
-                  // A match by barcode or upper-cased code is replaced by the stored code. The
-                  // merge below and the saved line then use one form of the code.
-                  if (productCode != checkProductCommandData["code"].ToString())
+                  if (checkProductCommandData.HasRows == true)
                   {
-                     invoiceSellDetail.Rows[row].Cells["productCode"].Value = checkProductCommandData["code"].ToString();
-                  }
+                     Double productPriceBuy = Convert.ToDouble(checkProductCommandData["priceBuy"].ToString());
+                     Double productPriceSell = Convert.ToDouble(checkProductCommandData["priceSell"].ToString());
+                     Int32 productTaxRate = Convert.ToInt32(checkProductCommandData["taxRate"].ToString());
 
-                  // The lookup may have replaced the product, so the row is marked for update or
-                  // insert even when only the code changed.
-                  if (globalVars.invoiceEditMode == true)
-                  {
-                     if (invoiceSellDetail.Rows[row].Cells["productIdDatabase"].Value != null)
+                     // Each assignment raises CellValueChanged, and the quantity, tax-mode and rate
+                     // cells recalculate the row along the way. The final calculateRow is the one
+                     // that sees every field filled.
+                     invoiceSellDetail.Rows[row].Cells["productId"].Value = checkProductCommandData["id"].ToString();
+                     invoiceSellDetail.Rows[row].Cells["productName"].Value = checkProductCommandData["productName"].ToString();
+                     invoiceSellDetail.Rows[row].Cells["productQuantity"].Value = "1";
+                     invoiceSellDetail.Rows[row].Cells["productPriceBuy"].Value = string.Format("{0:0.00}", productPriceBuy);
+                     // The combo Items hold "KDV Hariç" at 0 and "KDV Dahil" at 1, so priceBuyTaxInc
+                     // and priceSellTaxInc must be 0 or 1. Any other value throws on the index.
+                     invoiceSellDetail.Rows[row].Cells["productPriceBuyTax"].Value = (invoiceSellDetail.Rows[row].Cells["productPriceBuyTax"] as DataGridViewComboBoxCell).Items[Convert.ToInt32(checkProductCommandData["priceBuyTaxInc"])];
+                     invoiceSellDetail.Rows[row].Cells["productPriceSell"].Value = string.Format("{0:0.00}", productPriceSell);
+                     invoiceSellDetail.Rows[row].Cells["productPriceSellTax"].Value = (invoiceSellDetail.Rows[row].Cells["productPriceSellTax"] as DataGridViewComboBoxCell).Items[Convert.ToInt32(checkProductCommandData["priceSellTaxInc"])];
+                     invoiceSellDetail.Rows[row].Cells["productTaxRate"].Value = productTaxRate;
+
+                     // A match by barcode or upper-cased code is replaced by the stored code. The
+                     // merge below and the saved line then use one form of the code.
+                     if (productCode != checkProductCommandData["code"].ToString())
                      {
-                        invoiceSellDetail.Rows[row].Cells["productUpdateStatus"].Value = "update";
+                        invoiceSellDetail.Rows[row].Cells["productCode"].Value = checkProductCommandData["code"].ToString();
                      }
-                     else
+
+                     // The lookup may have replaced the product, so the row is marked for update or
+                     // insert even when only the code changed.
+                     if (globalVars.invoiceEditMode == true)
                      {
-                        invoiceSellDetail.Rows[row].Cells["productUpdateStatus"].Value = "insert";
+                        if (invoiceSellDetail.Rows[row].Cells["productIdDatabase"].Value != null)
+                        {
+                           invoiceSellDetail.Rows[row].Cells["productUpdateStatus"].Value = "update";
+                        }
+                        else
+                        {
+                           invoiceSellDetail.Rows[row].Cells["productUpdateStatus"].Value = "insert";
+                        }
                      }
+                     calculateRow(row);
                   }
-                  calculateRow(row);
+                  else
+                  {
+                      // An unknown code offers to create the product. Any refusal or cancel along the
+                      // way clears the row.
+                      DialogResult ex;
+                      ex = MessageBox.Show(invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString() + " kodlu veya barkodlu ürün yok eklemek istermisiniz?", "Bilgi", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                      if (ex == System.Windows.Forms.DialogResult.Yes)
+                      {
+                          globalVars.invoiceStockAddSelectionCode = invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString();
+                          globalVars.invoiceStockAddSelectionRow = row;
+                          invoiceStockAddSelection stockAdd = new invoiceStockAddSelection();
+                          DialogResult stockSeletionResult = stockAdd.ShowDialog();
+                          if (stockSeletionResult == System.Windows.Forms.DialogResult.Yes)
+                          {
+                              invoiceStockAddAdd accountFormAdd = new invoiceStockAddAdd();
+                              DialogResult resultAdd = accountFormAdd.ShowDialog();
+                              if (resultAdd == System.Windows.Forms.DialogResult.Yes)
+                              {
+                                  invoiceStockAdd_Yes(row);
+                              }
+                              else
+                              {
+                                  clearSelectedRow(row);
+                              }
+                          }
+                          else
+                          {
+                              clearSelectedRow(row);
+                          }
+                      }
+                      else
+                      {
+                        clearSelectedRow(row);
+                      }
+
+                  }
                }
-               else
+               finally
                {
-                   // An unknown code offers to create the product. Any refusal or cancel along the
-                   // way clears the row.
-                   DialogResult ex;
-                   ex = MessageBox.Show(invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString() + " kodlu veya barkodlu ürün yok eklemek istermisiniz?", "Bilgi", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                   if (ex == System.Windows.Forms.DialogResult.Yes)
-                   {
-                       globalVars.invoiceStockAddSelectionCode = invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString();
-                       globalVars.invoiceStockAddSelectionRow = row;
-                       invoiceStockAddSelection stockAdd = new invoiceStockAddSelection();
-                       DialogResult stockSeletionResult = stockAdd.ShowDialog();
-                       if (stockSeletionResult == System.Windows.Forms.DialogResult.Yes)
-                       {
-                           invoiceStockAddAdd accountFormAdd = new invoiceStockAddAdd();
-                           DialogResult resultAdd = accountFormAdd.ShowDialog();
-                           if (resultAdd == System.Windows.Forms.DialogResult.Yes)
-                           {
-                               invoiceStockAdd_Yes(row);
-                           }
-                           else
-                           {
-                               clearSelectedRow(row);
-                           }
-                       }
-                       else
-                       {
-                           clearSelectedRow(row);
-                       }
-                   }
-                   else
-                   {
-                     clearSelectedRow(row);
-                   }
-
+                  if (checkProductCommandData != null)
+                  {
+                     checkProductCommandData.Close();
+                  }
+                  connection.Close();
                }
-               checkProductCommandData.Close();
-               connection.Close();
             }
          }
          else
@@ -685,16 +696,20 @@ namespace NordeRix
 
          // merge row
          int rowCount = invoiceSellDetail.Rows.Count;
-         // Other rows with this row's code absorb it, so a product appears on one line only.
+         // Another visible row with this row's code absorbs it, so a product appears on one line
+         // only. Rows without a code, such as the empty new row, and lines hidden as deleted are
+         // passed over; the merge takes this row away, so the loop ends there.
          if (rowCount > 0)
          {
             for (int i = 0; i < rowCount; i++)
             {
-               if (invoiceSellDetail.Rows[i].Cells["productCode"].Value.ToString() == invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString() &&
+               if (Convert.ToString(invoiceSellDetail.Rows[i].Cells["productCode"].Value) == Convert.ToString(invoiceSellDetail.Rows[row].Cells["productCode"].Value) &&
                    invoiceSellDetail.Rows[row].Cells["productID"].Value != null &&
+                   invoiceSellDetail.Rows[i].Visible &&
                    i != row)
                {
                   mergeRows(row, i);
+                  break;
                }
             }
          }
@@ -735,7 +750,17 @@ namespace NordeRix
          // 2) leave the existing row at 5. The new row is removed only after indexB has been
          // updated.
          invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value = (rowIndexBSize + rowIndexASpeedAdd).ToString();
-         invoiceSellDetail.Rows.RemoveAt(indexA);
+         // A stored line of an edited invoice is hidden and marked delete, as the row delete
+         // does, so the save removes its invoiceDetail row and stock movement.
+         if (globalVars.invoiceEditMode == true && invoiceSellDetail.Rows[indexA].Cells["productIdDatabase"].Value != null)
+         {
+            invoiceSellDetail.Rows[indexA].Cells["productUpdateStatus"].Value = "delete";
+            invoiceSellDetail.Rows[indexA].Visible = false;
+         }
+         else
+         {
+            invoiceSellDetail.Rows.RemoveAt(indexA);
+         }
          // After the removal the cursor goes to the new row, ready for the next code.
          invoiceSellDetail.Rows[invoiceSellDetail.NewRowIndex].Cells["productCode"].Selected = true;
 
@@ -1157,6 +1182,15 @@ namespace NordeRix
                      detailUpdateDetail += "masterDocumentDate = @documentDate, ";
                   }
 
+                  // A changed account goes to the header and to every line, which carry its code
+                  // and name too.
+                  if (checkInvoiceMasterCommandData["accountCode"].ToString() != accountCode.Text)
+                  {
+                     detailChange = true;
+                     detailUpdateMaster += "accountCode = @accountCode, accountName = @accountName, ";
+                     detailUpdateDetail += "accountCode = @accountCode, accountName = @accountName, ";
+                  }
+
                   // A trailing "end" marks the end of each SET list so the last ", " can be cut
                   // off.
                   detailUpdateMaster += "end";
@@ -1181,6 +1215,8 @@ namespace NordeRix
                         detailUpdateMasterCommand.Parameters.AddWithValue("@WH_documentNumber", checkInvoiceMasterCommandData["documentNumber"].ToString());
                         detailUpdateMasterCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text.ToString());
                         detailUpdateMasterCommand.Parameters.AddWithValue("@documentDate", documentDate.Value.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
+                        detailUpdateMasterCommand.Parameters.AddWithValue("@accountCode", accountCode.Text);
+                        detailUpdateMasterCommand.Parameters.AddWithValue("@accountName", accountName.Text);
                         detailUpdateMasterCommand.ExecuteNonQuery();
                      }
                      if (detailUpdateDetail != "")
@@ -1189,6 +1225,8 @@ namespace NordeRix
                         detailUpdateDetailCommand.Parameters.AddWithValue("@WH_documentNumber", checkInvoiceMasterCommandData["documentNumber"].ToString());
                         detailUpdateDetailCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text.ToString());
                         detailUpdateDetailCommand.Parameters.AddWithValue("@documentDate", documentDate.Value.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
+                        detailUpdateDetailCommand.Parameters.AddWithValue("@accountCode", accountCode.Text);
+                        detailUpdateDetailCommand.Parameters.AddWithValue("@accountName", accountName.Text);
                         detailUpdateDetailCommand.ExecuteNonQuery();
                      }
                      if (detailUpdateAction != "")
@@ -1321,6 +1359,7 @@ namespace NordeRix
                               catch (SQLiteException ex)
                               {
                                  MessageBox.Show("EX : " + ex.Message);
+                                 okSql = false;
                               }
 
                            }
@@ -1410,7 +1449,12 @@ namespace NordeRix
                               // silindi alanı kontrol edildi
 
                               int productId = Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productIdDatabase"].Value);
-                              int productIdInt = Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productId"].Value);
+                              // The stored line's product is the one whose stock the removed
+                              // movement held; the grid shows another one when the code was
+                              // changed before the line was deleted or merged away.
+                              SQLiteCommand invoiceDetailProductCommand = new SQLiteCommand("SELECT productId FROM invoiceDetail WHERE id = @WH_id", connection);
+                              invoiceDetailProductCommand.Parameters.AddWithValue("@WH_id", productId);
+                              int productIdInt = Convert.ToInt32(invoiceDetailProductCommand.ExecuteScalar());
 
                               // The order is: the line, then its stock movement, then the
                               // product's totals. This way the rebuild no longer counts the
@@ -1430,9 +1474,10 @@ namespace NordeRix
                      }
                   }
                }
-               catch (SQLiteException)
+               catch (SQLiteException exInvoiceUpdate)
                {
                   okSql = false;
+                  LogAction.LogWrite(exInvoiceUpdate.Message.ToString() + "\r\n" + exInvoiceUpdate.StackTrace.ToString(), "SQLite [invoiceMaster, Update]");
                }
             }
             else
@@ -1574,7 +1619,8 @@ namespace NordeRix
                   LogAction.LogWrite(exinvoiceMaster.Message.ToString() + "\r\n" + exinvoiceMaster.StackTrace.ToString(), "SQLite [invoiceMaster, Insert]");
                }
             }
-            // The form changes state only when every statement succeeded.
+            // The form changes state, and the save is committed, only when every statement
+            // succeeded. Otherwise the whole save is rolled back and the user is told.
             if (okSql == true)
             {
                dynamic defaultSaveStatusReset = gp.getParameter("invoiceSaveAfterClear");
@@ -1605,8 +1651,13 @@ namespace NordeRix
                   }
                }
 
+               myTransaction.Commit();
             }
-            myTransaction.Commit();
+            else
+            {
+               myTransaction.Rollback();
+               MessageBox.Show("Fatura kaydedilemedi, yapılan değişiklikler geri alındı.");
+            }
             connection.Close();
             // The invoice left on screen is reloaded as Listele loads it, with its line ids, so
             // Edit, Cancel and Delete act on it.
@@ -1798,6 +1849,8 @@ namespace NordeRix
          catch (SQLiteException stockActionCommandEx)
          {
             MessageBox.Show(stockActionCommandEx.Message);
+            // The save that called this fails with it and is rolled back.
+            throw;
          }
 
          if (databaseStatus == false)
@@ -2276,18 +2329,22 @@ namespace NordeRix
                      deleteStockActionCommand.Parameters.AddWithValue("@WH_invoiceDetailId", Convert.ToInt32(selectInvoiceDetailCommandData["id"])); ;
                      deleteStockActionCommand.ExecuteNonQuery();
                      rebuildStockSize(Convert.ToInt32(selectInvoiceDetailCommandData["productId"]));
-                     invoiceButtonActivity("new");
-                     createCleanForm();
-                     lastStatusDesc.Text = "Silindi, Yeni kayıt bekliyor";
                   }
                   selectInvoiceDetailCommandData.Close();
+                  // The form is cleared once, after every line is gone; an invoice without lines
+                  // is cleared too.
+                  invoiceButtonActivity("new");
+                  createCleanForm();
+                  lastStatusDesc.Text = "Silindi, Yeni kayıt bekliyor";
+                  myTransaction.Commit();
 
                }
                catch (SQLiteException exDeleteInvoiceCommand)
                {
+                  // Nothing of the invoice is deleted when one statement fails.
+                  myTransaction.Rollback();
                   MessageBox.Show(exDeleteInvoiceCommand.Message);
                }
-               myTransaction.Commit();
               connection.Close();
                globalVars.invoiceSelectedId = 0;
             }

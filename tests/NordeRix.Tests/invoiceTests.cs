@@ -22,12 +22,12 @@ namespace NordeRix.Tests
         }
 
         /// <summary>Types a code into a new line, as the user does in the grid's last row.</summary>
-        private static System.Collections.Generic.List<Form> type(invoiceMain form, string code, Action<Form> handle = null)
+        private static System.Collections.Generic.List<Form> type(invoiceMain form, string code, Action<Form> handle = null, DialogResult answer = DialogResult.Yes)
         {
             DataGridView lines = grid(form);
             int row = lines.Rows.Add();
             lines.CurrentCell = lines.Rows[row].Cells["productCode"];
-            return modal(() => lines.Rows[row].Cells["productCode"].Value = code, handle);
+            return modal(() => lines.Rows[row].Cells["productCode"].Value = code, handle, answer);
         }
 
         private static string cell(invoiceMain form, int row, string column)
@@ -149,25 +149,30 @@ namespace NordeRix.Tests
         }
 
         [Fact]
-        public void lines_lowerCaseCodeAndBarcodeFindTheProduct_repeatsMerge_deleteUpdatesTotals()
+        public void lines_lowerCaseCodeAndBarcodeFindTheProduct_repeatsMergePastAnEmptyLine_aFailedLookupFreesTheConnection_deleteUpdatesTotals()
         {
             addProduct("P1", "8690001", 50, 100, 10);
             addProduct("P2", "8690002", 20, 40, 10);
+            addProduct("P9", "8690009", 5, 10, 10);
+            scalar("UPDATE stock SET priceSellTaxInc = 2 WHERE code = 'P9'");
             invoiceMain form = open("sell");
+            type(form, "YOK", null, DialogResult.No);
+            Assert.Equal("", cell(form, 0, "productCode"));
+            type(form, "P9");
             type(form, "p1");
-            Assert.Equal("P1", cell(form, 0, "productCode"));
+            Assert.Equal("P1", cell(form, 2, "productCode"));
             type(form, "8690001");
-            Assert.Equal(1, lineCount(form));
-            Assert.Equal("2", cell(form, 0, "productQuantity"));
+            Assert.Equal(3, lineCount(form));
+            Assert.Equal("2", cell(form, 2, "productQuantity"));
             type(form, "P2");
-            Assert.Equal(2, lineCount(form));
+            Assert.Equal(4, lineCount(form));
             Assert.Equal("283,20", text(form, "priceTotalInTax"));
 
-            var seen = modal(() => call(form, "invoiceSellDetail_CellClick", grid(form), new DataGridViewCellEventArgs(15, 1)));
+            var seen = modal(() => call(form, "invoiceSellDetail_CellClick", grid(form), new DataGridViewCellEventArgs(15, 3)));
             Assert.True(isMessage(seen.Single()));
-            Assert.Equal(1, lineCount(form));
+            Assert.Equal(3, lineCount(form));
             Assert.Equal("236,00", text(form, "priceTotalInTax"));
-            Assert.Equal("1", text(form, "addedRowSize"));
+            Assert.Equal("2", text(form, "addedRowSize"));
             form.Close();
         }
 
@@ -362,6 +367,49 @@ namespace NordeRix.Tests
         }
 
         [Fact]
+        public void editedLine_changedToAnotherLinesProduct_mergesAndDeletesItsStoredLine()
+        {
+            invoiceMain form = savedSale();
+            editStored(form, 1, "productCode", "P1");
+            Assert.Equal("Güncellendi", text(form, "lastStatusDesc"));
+            Assert.Equal(3L, scalar("SELECT productQuantity FROM invoiceDetail WHERE productCode = 'P1'"));
+            Assert.Equal(1L, count("SELECT COUNT(*) FROM invoiceDetail"));
+            Assert.Equal(1L, count("SELECT COUNT(*) FROM stockAction WHERE act = 'out'"));
+            Assert.Equal(7L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+            Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P2'"));
+            form.Close();
+        }
+
+        [Fact]
+        public void failedSaveOrDelete_isRolledBackWhole_andReported()
+        {
+            invoiceMain form = savedSale();
+            addProduct("P3", "8690003", 30, 60, 5);
+            scalar("CREATE TRIGGER refuseP3 BEFORE INSERT ON invoiceDetail WHEN NEW.productCode = 'P3' BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            key(form, Keys.F3);
+            grid(form).Rows[0].Cells["productQuantity"].Value = "4";
+            type(form, "P3");
+            var seen = modal(() => call(form, "invoiceMain_KeyDown", form, new KeyEventArgs(Keys.F2)));
+            Assert.True(isMessage(seen.Single()));
+            Assert.Equal(1L, count("SELECT COUNT(*) FROM invoiceMaster"));
+            Assert.Equal(2L, scalar("SELECT productQuantity FROM invoiceDetail WHERE productCode = 'P1'"));
+            Assert.Equal(8L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+
+            key(form, Keys.F6);
+            type(form, "P1");
+            type(form, "P3");
+            Assert.Single(modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()));
+            Assert.Equal(1L, count("SELECT COUNT(*) FROM invoiceMaster") + count("SELECT COUNT(*) FROM invoiceDetail WHERE masterId <> 1"));
+            Assert.Equal(8L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
+
+            scalar("CREATE TRIGGER keepMovements BEFORE DELETE ON stockAction BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            key(form, Keys.F5, pickFirstInvoice);
+            key(form, Keys.F4);
+            Assert.Equal(3L, count("SELECT COUNT(*) FROM invoiceMaster") + count("SELECT COUNT(*) FROM invoiceDetail"));
+            form.Close();
+        }
+
+        [Fact]
         public void saleLeftOnScreen_isCancelledEditedAndDeletedAsTheStoredInvoice()
         {
             invoiceMain form = savedSale();
@@ -383,9 +431,10 @@ namespace NordeRix.Tests
         }
 
         [Fact]
-        public void storedOneLineSale_loadsItsTotalsAndLineCount_andSavesAHeaderChange()
+        public void storedOneLineSale_loadsItsTotalsAndLineCount_andSavesHeaderChanges()
         {
             addAccount("C1", "Müşteri");
+            addAccount("C2", "Yeni Müşteri");
             addProduct("P1", "8690001", 50, 100, 10);
             invoiceMain form = open("sell");
             control<TextBox>(form, "accountCode").Text = "C1";
@@ -398,9 +447,11 @@ namespace NordeRix.Tests
 
             key(form, Keys.F3);
             control<ComboBox>(form, "paymentType").SelectedIndex = 1;
+            control<TextBox>(form, "accountCode").Text = "c2";
             key(form, Keys.F2);
             Assert.Equal("Güncellendi", text(form, "lastStatusDesc"));
-            Assert.Equal("credit", scalar("SELECT paymentType FROM invoiceMaster"));
+            Assert.Equal("credit", scalar("SELECT paymentType FROM invoiceMaster WHERE accountCode = 'C2' AND accountName = 'Yeni Müşteri'"));
+            Assert.Equal("Yeni Müşteri", scalar("SELECT accountName FROM invoiceDetail WHERE accountCode = 'C2'"));
             form.Close();
         }
 
