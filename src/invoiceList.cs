@@ -87,7 +87,7 @@ namespace NordeRix
                 lvi.SubItems.Add(reader["documentNumber"].ToString());
                 lvi.SubItems.Add(reader["accountName"].ToString());
                 lvi.SubItems.Add(documentDate.ToString("dd.MM.yyyy"));
-                lvi.SubItems.Add(dateAdd.ToString("dd.MM.yyyy hh:mm:ss"));
+                lvi.SubItems.Add(dateAdd.ToString("dd.MM.yyyy HH:mm:ss"));
                 // Always two decimals. 1234567.5 shows as 1,234,567.50 with comma grouping, and 0
                 // shows as 0.00.
                 lvi.SubItems.Add(String.Format("{0:###,###,###,##0.00}", totalInTax));

@@ -18,6 +18,11 @@ namespace NordeRix
         /// each call.
         /// </summary>
         SQLiteConnection connection = new SQLiteConnection("Data " + globalVars.SQLiteDbSource + globalVars.SQLiteDbPassword + " ");
+        logAction LogAction = new logAction();
+        /// <summary>
+        /// The 1-based number of the last page, set by each reload for the last-page button.
+        /// </summary>
+        int pagingEndNumber = 1;
         public invoiceSellSelectProduct()
         {
             InitializeComponent();
@@ -43,8 +48,21 @@ namespace NordeRix
             }
         }
         /// <summary>
-        /// pagingNumber is 1-based and pagingPage is 0-based. An empty box, "1" or anything below
-        /// gives page 0. Non-empty text must be digits for Convert.ToInt32.
+        /// The page box as a number. Empty text, or text that is not a whole number, counts as the
+        /// first page.
+        /// </summary>
+        private int pagingNumberValue()
+        {
+            int pagingNumberInt;
+            if (int.TryParse(pagingNumber.Text, out pagingNumberInt))
+            {
+                return pagingNumberInt;
+            }
+            return 1;
+        }
+        /// <summary>
+        /// pagingNumber is 1-based and pagingPage is 0-based. An empty box, text that is not a
+        /// number, "1" or anything below gives page 0.
         /// </summary>
         private void loadListProducts(string searchKeywords = "")
         {
@@ -59,9 +77,9 @@ namespace NordeRix
             {
                 // For example, "3" gives pagingPage 2 and pagingStart 2000, so rows 2001 to 3000
                 // are shown.
-                if (Convert.ToInt32(pagingNumber.Text) > 1)
+                if (pagingNumberValue() > 1)
                 {
-                    pagingPage = Convert.ToInt32(pagingNumber.Text) - 1;
+                    pagingPage = pagingNumberValue() - 1;
                 }
             }
 
@@ -92,6 +110,8 @@ namespace NordeRix
                 pagingRowCount = Convert.ToInt32(dataReader["totalRow"].ToString()) / pagingLimit;
                 pagingTotalRow = Convert.ToInt32(dataReader["totalRow"].ToString());
                 pagingStart = pagingLimit * pagingPage;
+                // 2500 rows make three pages; no rows still leave page 1.
+                pagingEndNumber = Math.Max(1, (pagingTotalRow + pagingLimit - 1) / pagingLimit);
             }
             dataReader.Close();
             //END GETTING TOTAL ROW COUNT
@@ -116,7 +136,8 @@ namespace NordeRix
                 command.Parameters.AddWithValue("@searchKeyowrdsLike", "%" + searchKeywords + "%");
             }
             dataReader = null;
-            // Read errors are swallowed here. The connection is still closed after the block.
+            // A read error keeps the rows read so far, closes the reader and goes to the log. The
+            // connection is still closed after the block.
             try
             {
                 dataReader = command.ExecuteReader();
@@ -144,7 +165,11 @@ namespace NordeRix
             }
             catch (Exception e)
             {
-
+                if (dataReader != null)
+                {
+                    dataReader.Close();
+                }
+                LogAction.LogWrite(e.Message.ToString() + "\r\n" + e.StackTrace.ToString(), "SQLite [stock, Select]");
             }
 
             connection.Close();
@@ -175,8 +200,8 @@ namespace NordeRix
         }
 
         /// <summary>
-        /// Also wired to productSearchText.TextChanged, so every edit re-queries. The keywords are
-        /// not stored, so a later reload from the paging controls lists the whole stock.
+        /// Also wired to productSearchText.TextChanged, so every edit re-queries. A search starts
+        /// on the first page, and the paging controls reload with the text in the search box.
         /// </summary>
         private void productSearchButton_Click(object sender, EventArgs e)
         {
@@ -185,6 +210,9 @@ namespace NordeRix
             {
                 searchKeywords = productSearchText.Text;
             }
+            pagingNumber.Text = "1";
+            pagingFirst.Enabled = false;
+            pagingPrevious.Enabled = false;
             loadListProducts(searchKeywords);
         }
 
@@ -194,7 +222,7 @@ namespace NordeRix
         /// </summary>
         private void pagingNumber_TextChanged(object sender, EventArgs e)
         {
-            loadListProducts();
+            loadListProducts(productSearchText.Text);
         }
 
         private void pagingFirst_Click(object sender, EventArgs e)
@@ -204,19 +232,19 @@ namespace NordeRix
             pagingNumber.Text = "1";
             pagingFirst.Enabled = false;
             pagingPrevious.Enabled = false;
-            loadListProducts();
+            loadListProducts(productSearchText.Text);
         }
 
         private void pagingPrevious_Click(object sender, EventArgs e)
         {
             // This keeps the page from going below 1.
-            if (Convert.ToInt32(pagingNumber.Text) > 1)
+            if (pagingNumberValue() > 1)
             {
-                pagingNumber.Text = (Convert.ToInt32(pagingNumber.Text) - 1).ToString();
+                pagingNumber.Text = (pagingNumberValue() - 1).ToString();
 
-                loadListProducts();
+                loadListProducts(productSearchText.Text);
 
-                if (Convert.ToInt32(pagingNumber.Text) == 1)
+                if (pagingNumberValue() == 1)
                 {
                     pagingFirst.Enabled = false;
                     pagingPrevious.Enabled = false;
@@ -233,12 +261,12 @@ namespace NordeRix
         {
             // There is no upper bound from the total row count. Past the last page the list comes
             // up empty.
-            if (Convert.ToInt32(pagingNumber.Text) > 0)
+            if (pagingNumberValue() > 0)
             {
-                pagingNumber.Text = (Convert.ToInt32(pagingNumber.Text) + 1).ToString();
-                loadListProducts();
+                pagingNumber.Text = (pagingNumberValue() + 1).ToString();
+                loadListProducts(productSearchText.Text);
 
-                if (Convert.ToInt32(pagingNumber.Text) == 1)
+                if (pagingNumberValue() == 1)
                 {
                     pagingFirst.Enabled = false;
                     pagingPrevious.Enabled = false;
@@ -253,13 +281,13 @@ namespace NordeRix
 
         private void pagingEnd_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(pagingNumber.Text) > 0)
+            if (pagingNumberValue() > 0)
             {
-                // This steps forward one page, the same as pagingNext.
-                pagingNumber.Text = (Convert.ToInt32(pagingNumber.Text) + 1).ToString();
-                loadListProducts();
+                // This jumps to the last page counted by the last reload.
+                pagingNumber.Text = pagingEndNumber.ToString();
+                loadListProducts(productSearchText.Text);
 
-                if (Convert.ToInt32(pagingNumber.Text) == 1)
+                if (pagingNumberValue() == 1)
                 {
                     pagingFirst.Enabled = false;
                     pagingPrevious.Enabled = false;

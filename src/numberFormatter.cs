@@ -9,9 +9,10 @@ namespace NordeRix
             String doubleValue = number.ToString();
             // Throws on text that is not a number in the current culture, before any rewriting.
             Convert.ToDouble(number);
-            // Removes thousands dots and turns the decimal comma into a dot, so "1.234,5" becomes
-            // "1234.5".
-            String doubleStr = doubleValue.ToString().Replace(".", "").Replace(",", ".");
+            // Removes the current culture's thousands mark and turns its decimal mark into a dot,
+            // so under Turkish "1.234,5" becomes "1234.5", and so does "1,234.5" under English.
+            System.Globalization.NumberFormatInfo numberFormat = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
+            String doubleStr = doubleValue.ToString().Replace(numberFormat.NumberGroupSeparator, "").Replace(numberFormat.NumberDecimalSeparator, ".");
 
             return doubleStr;
         }

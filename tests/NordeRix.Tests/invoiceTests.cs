@@ -83,6 +83,29 @@ namespace NordeRix.Tests
         }
 
         [Fact]
+        public void sale_underACultureWithADecimalDot_savesTheSameAmounts()
+        {
+            System.Globalization.CultureInfo turkish = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-CH");
+            try
+            {
+                addAccount("C1", "Müşteri");
+                addProduct("P1", "8690001", 500, 1000, 10);
+                invoiceMain form = open("sell");
+                control<TextBox>(form, "accountCode").Text = "C1";
+                type(form, "P1");
+                Assert.Empty(modal(() => control<Button>(form, "invoiceMainSaveButton").PerformClick()));
+                Assert.Equal(1180.0, scalar("SELECT totalInTax FROM invoiceMaster"));
+                Assert.Equal(1000.0, scalar("SELECT productPrice FROM invoiceDetail"));
+                form.Close();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = turkish;
+            }
+        }
+
+        [Fact]
         public void purchase_asTransfer_usesBuyPricesAndPutsStockIn()
         {
             addAccount("T1", "Tedarikçi Ltd.");
@@ -109,7 +132,7 @@ namespace NordeRix.Tests
         }
 
         [Fact]
-        public void pickers_fillTheAccountAndTheLine()
+        public void pickers_fillTheAccountAndTheLine_productPagesKeepTheSearch()
         {
             addAccount("C1", "Birinci A.Ş.");
             addAccount("C2", "İkinci Ltd.");
@@ -137,7 +160,15 @@ namespace NordeRix.Tests
             {
                 ListView products = control<ListView>(picker, "productListView");
                 Assert.Equal(2, products.Items.Count);
+                control<TextBox>(picker, "pagingNumber").Text = "x";
+                Assert.Equal(2, products.Items.Count);
+                control<TextBox>(picker, "pagingNumber").Text = "";
+                control<Button>(picker, "pagingNext").PerformClick();
+                Assert.Empty(products.Items);
                 control<TextBox>(picker, "productSearchText").Text = "P2";
+                Assert.Single(products.Items);
+                control<Button>(picker, "pagingNext").PerformClick();
+                control<Button>(picker, "pagingPrevious").PerformClick();
                 Assert.Single(products.Items);
                 products.Items[0].Selected = true;
                 control<Button>(picker, "productListSelectButton").PerformClick();
