@@ -44,7 +44,6 @@ namespace NordeRix
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.connection.Open();
             SQLiteCommand cmd = new SQLiteCommand("UPDATE companyInfo SET companyName = @companyName, name = @name, surname = @surname, address = @address, city = @city, town = @town, phone = @phone, fax = @fax, taxOffice = @taxOffice, taxNumber = @taxNumber, firstLogin = @firstLogin, mePostData = @mePostData WHERE type = 'companyInfo' ", this.connection);
             cmd.Parameters.AddWithValue("@companyName", this.companyName.Text.ToString());
             cmd.Parameters.AddWithValue("@name", this.name.Text.ToString());
@@ -79,6 +78,8 @@ namespace NordeRix
                 }
             }
             cmd.Parameters.AddWithValue("@mePostData", meUploaded);
+            // Opened only now, so a failed member data file leaves it closed for the next click.
+            this.connection.Open();
             try
             {
                 int sonuc = cmd.ExecuteNonQuery();
@@ -94,6 +95,7 @@ namespace NordeRix
             catch (SQLiteException error)
             {
                 this.LogAction.LogWrite(error.Message.ToString() + "\r\n" + error.StackTrace.ToString(), "SQLite [companyInfo, Update]");
+                MessageBox.Show("Bilgiler güncellenemedi!");
             }
             this.connection.Close();
         }
@@ -149,13 +151,18 @@ namespace NordeRix
                 request.UsePassive = true;
                 request.UseBinary = true;
                 request.KeepAlive = false;
-                FileStream fs = File.OpenRead(file);
-                byte[] buffer = new byte[fs.Length];
-                fs.Read(buffer, 0, buffer.Length);
-                fs.Close();
-                Stream stream = request.GetRequestStream();
-                stream.Write(buffer, 0, buffer.Length);
-                stream.Close();
+                // The member data and the login travel over TLS (explicit FTPS).
+                request.EnableSsl = true;
+                byte[] buffer;
+                using (FileStream fs = File.OpenRead(file))
+                {
+                    buffer = new byte[fs.Length];
+                    fs.Read(buffer, 0, buffer.Length);
+                }
+                using (Stream stream = request.GetRequestStream())
+                {
+                    stream.Write(buffer, 0, buffer.Length);
+                }
                 result = true;
             }
             catch
@@ -368,6 +375,8 @@ namespace NordeRix
             catch (SQLiteException error)
             {
                 this.LogAction.LogWrite(error.Message.ToString() + "\r\n" + error.StackTrace.ToString(), "SQLite [companyInfo, Select]");
+                // Saving the empty fields would overwrite the stored info.
+                this.button1.Enabled = false;
             }
             this.connection.Close();
         }

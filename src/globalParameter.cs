@@ -34,18 +34,25 @@ namespace NordeRix
             cmd.Parameters.AddWithValue("@parameterName", parameterName);
 
             SQLiteDataReader dr = null;
-            dr = cmd.ExecuteReader();
-            // Only the first matching row is read; further rows with the same name are ignored.
-            dr.Read();
-            if (dr.HasRows)
+            // A failed query or read still closes the reader and the connection.
+            try
             {
-                // Values are taken as the reader returns them, not converted to strings.
-                resultObj.parameterValue = dr["parameterValue"]; ;
-                resultObj.parameterDescription = dr["parameterDescription"]; ;
-                resultObj.parameterQuery = dr["parameterQuery"];
+                dr = cmd.ExecuteReader();
+                // Only the first matching row is read; further rows with the same name are ignored.
+                dr.Read();
+                if (dr.HasRows)
+                {
+                    // Values are taken as the reader returns them, not converted to strings.
+                    resultObj.parameterValue = dr["parameterValue"]; ;
+                    resultObj.parameterDescription = dr["parameterDescription"]; ;
+                    resultObj.parameterQuery = dr["parameterQuery"];
+                }
             }
-            dr.Close();
-            if (sqlConnLocalCreadClose) conn.Close();
+            finally
+            {
+                if (dr != null) dr.Close();
+                if (sqlConnLocalCreadClose) conn.Close();
+            }
             return resultObj;
         }
 

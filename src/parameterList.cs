@@ -32,31 +32,39 @@ namespace NordeRix
             this.parameterListGrid.AllowUserToAddRows = false;
             this.parameterListGrid.Rows.Clear();
 
+            // A bool value that fails to convert still closes the reader and the connection, so
+            // the next reload can open it again.
             int i = -1;
-            while (reader.Read())
+            try
             {
-                i++;
-                this.parameterListGrid.Rows.Add();
-                this.parameterListGrid.Rows[i].Cells["parameterName"].Value = reader["parameterName"].ToString();
-                this.parameterListGrid.Rows[i].Cells["parameterDescription"].Value = reader["parameterDescription"].ToString();
-                if (reader["parameterType"].ToString() == "bool")
+                while (reader.Read())
                 {
-                    string boolValue = "Hayır";
-                    // Bool values are stored as integers: 1 shows "Evet" and any other integer
-                    // shows "Hayır". Text that isn't an integer throws FormatException.
-                    if (Convert.ToInt32(reader["parameterValue"].ToString()) == 1)
+                    i++;
+                    this.parameterListGrid.Rows.Add();
+                    this.parameterListGrid.Rows[i].Cells["parameterName"].Value = reader["parameterName"].ToString();
+                    this.parameterListGrid.Rows[i].Cells["parameterDescription"].Value = reader["parameterDescription"].ToString();
+                    if (reader["parameterType"].ToString() == "bool")
                     {
-                        boolValue = "Evet";
+                        string boolValue = "Hayır";
+                        // Bool values are stored as integers: 1 shows "Evet" and any other integer
+                        // shows "Hayır". Text that isn't an integer throws FormatException.
+                        if (Convert.ToInt32(reader["parameterValue"].ToString()) == 1)
+                        {
+                            boolValue = "Evet";
+                        }
+                        this.parameterListGrid.Rows[i].Cells["parameterValue"].Value = boolValue;
                     }
-                    this.parameterListGrid.Rows[i].Cells["parameterValue"].Value = boolValue;
-                }
-                else
-                {
-                    this.parameterListGrid.Rows[i].Cells["parameterValue"].Value = reader["parameterValue"].ToString();
+                    else
+                    {
+                        this.parameterListGrid.Rows[i].Cells["parameterValue"].Value = reader["parameterValue"].ToString();
+                    }
                 }
             }
-            reader.Close();
-            connection.Close();
+            finally
+            {
+                reader.Close();
+                connection.Close();
+            }
         }
 
         private void loadParameterParameterValue_Click(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -77,6 +85,7 @@ namespace NordeRix
                     parameter_List_Detail_Dialog.FormClosed += new FormClosedEventHandler(ParameterListDetail_Click_FormClose);
 
                     parameter_List_Detail_Dialog.ShowDialog();
+                    parameter_List_Detail_Dialog.Dispose();
                 }
                 else
                 {

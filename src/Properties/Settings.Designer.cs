@@ -34,7 +34,7 @@ namespace NordeRix.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("ftp://127.0.0.1:2121/norderix/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("ftp://localhost:2121/norderix/")]
         public string ftpUploadUrl {
             get {
                 return ((string)(this["ftpUploadUrl"]));

@@ -77,11 +77,20 @@ namespace NordeRix.Tests
         }
 
         [Fact]
-        public void companyInfo_sendsTheMemberDataByFtp()
+        public void companyInfo_sendsTheMemberDataByFtps_andSavesAgainAfterAFailedFile()
         {
             companyInfo form = new companyInfo();
             form.Show();
             control<TextBox>(form, "companyName").Text = "Çevrimiçi A.Ş.";
+            Directory.Move("upload", "upload-away");
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => control<Button>(form, "button1").PerformClick());
+            }
+            finally
+            {
+                Directory.Move("upload-away", "upload");
+            }
             string[] before = Directory.GetFiles("upload", "memberData_*.xml");
             modal(() => control<Button>(form, "button1").PerformClick());
             string upload = Directory.GetFiles("upload", "memberData_*.xml").Except(before).Single();
