@@ -426,6 +426,15 @@ namespace NordeRix.Tests
             Assert.Equal(2L, scalar("SELECT productQuantity FROM invoiceDetail WHERE productCode = 'P1'"));
             Assert.Equal(8L, scalar("SELECT stock FROM stock WHERE code = 'P1'"));
 
+            int logged = System.IO.File.Exists("log/log.txt") ? System.IO.File.ReadAllText("log/log.txt").Length : 0;
+            scalar("CREATE TRIGGER keepLines BEFORE DELETE ON invoiceDetail BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            modal(() => call(form, "invoiceSellDetail_CellClick", grid(form), new DataGridViewCellEventArgs(15, 1)));
+            Assert.True(isMessage(modal(() => call(form, "invoiceMain_KeyDown", form, new KeyEventArgs(Keys.F2))).Single()));
+            Assert.Equal(283.2, scalar("SELECT totalInTax FROM invoiceMaster"));
+            Assert.Equal(2L, scalar("SELECT productQuantity FROM invoiceDetail WHERE productCode = 'P1'"));
+            Assert.Contains("SQLite [invoiceMaster, Update]", System.IO.File.ReadAllText("log/log.txt").Substring(logged));
+            scalar("DROP TRIGGER keepLines");
+
             key(form, Keys.F6);
             type(form, "P1");
             type(form, "P3");
