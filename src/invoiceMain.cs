@@ -732,6 +732,14 @@ namespace NordeRix
       }
       private void mergeRows(int indexA, int indexB)
       {
+         // A stored line of an edited invoice that takes another line's product keeps its place
+         // and absorbs that line instead, so the line being edited is never the one dropped.
+         if (globalVars.invoiceEditMode == true && invoiceSellDetail.Rows[indexA].Cells["productIdDatabase"].Value != null)
+         {
+            int storedIndex = indexA;
+            indexA = indexB;
+            indexB = storedIndex;
+         }
          int rowIndexASpeedAdd = 0;
          invoiceSpeedAdd SpeedAdd = new invoiceSpeedAdd();
          int rowIndexBSize = Convert.ToInt32(invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value);
@@ -750,8 +758,8 @@ namespace NordeRix
          // 2) leave the existing row at 5. The new row is removed only after indexB has been
          // updated.
          invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value = (rowIndexBSize + rowIndexASpeedAdd).ToString();
-         // A stored line of an edited invoice is hidden and marked delete, as the row delete
-         // does, so the save removes its invoiceDetail row and stock movement.
+         // A stored line that is merged away is hidden and marked delete, as the row delete does,
+         // so the save removes its invoiceDetail row and stock movement.
          if (globalVars.invoiceEditMode == true && invoiceSellDetail.Rows[indexA].Cells["productIdDatabase"].Value != null)
          {
             invoiceSellDetail.Rows[indexA].Cells["productUpdateStatus"].Value = "delete";

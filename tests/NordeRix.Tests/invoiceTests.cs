@@ -412,6 +412,22 @@ namespace NordeRix.Tests
         }
 
         [Fact]
+        public void editedLine_changedToAnotherProductThenDeleted_givesItsOwnProductTheStockBack()
+        {
+            invoiceMain form = savedSale();
+            addProduct("P3", "8690003", 30, 60, 5);
+            key(form, Keys.F5, pickFirstInvoice);
+            key(form, Keys.F3);
+            grid(form).Rows[1].Cells["productCode"].Value = "P3";
+            modal(() => call(form, "invoiceSellDetail_CellClick", grid(form), new DataGridViewCellEventArgs(15, 1)));
+            key(form, Keys.F2);
+            Assert.Equal(1L, count("SELECT COUNT(*) FROM invoiceDetail"));
+            Assert.Equal(10L, scalar("SELECT stock FROM stock WHERE code = 'P2'"));
+            Assert.Equal(5L, scalar("SELECT stock FROM stock WHERE code = 'P3'"));
+            form.Close();
+        }
+
+        [Fact]
         public void failedSaveOrDelete_isRolledBackWhole_andReported()
         {
             invoiceMain form = savedSale();
