@@ -10,7 +10,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 root=${NORDERIX_FTP_ROOT:-/tmp/norderix-ftp}
 mkdir -p "$root/norderix"
 answers() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
-answers 8765 || nohup python3 -m http.server 8765 --bind 127.0.0.1 --directory "$here/banner-host" >/tmp/norderix-banner.log 2>&1 &
+answers 8765 || { nohup python3 -m http.server 8765 --bind 127.0.0.1 --directory "$here/banner-host" >/tmp/norderix-banner.log 2>&1 & }
 cert=${NORDERIX_FTP_CERT:-/tmp/norderix-ftps}
 if [ ! -f "$cert/server.pem" ]; then
     umask 077
@@ -21,7 +21,7 @@ if [ ! -f "$cert/server.pem" ]; then
     cat "$cert/cert.pem" "$cert/key.pem" > "$cert/server.pem"
     cert-sync --user "$cert/cert.pem" >/dev/null
 fi
-answers 2121 || nohup /usr/bin/python3 "$here/ftp-server.py" "$cert/server.pem" "$root" 2121 >/tmp/norderix-ftp.log 2>&1 &
+answers 2121 || { nohup /usr/bin/python3 "$here/ftp-server.py" "$cert/server.pem" "$root" 2121 >/tmp/norderix-ftp.log 2>&1 & }
 for i in $(seq 50); do
     answers 8765 && answers 2121 && exit 0
     sleep 0.2
