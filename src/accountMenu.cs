@@ -43,9 +43,9 @@ namespace NordeRix
             editAccount.Enabled = false;
             deleteAccount.Enabled = false;
             globalVars.accountMenuEditMode = false;
-            accountAddNew f2 = new accountAddNew();
-            f2.FormClosed += new FormClosedEventHandler(accountAddNew_FormClose);
-            f2.ShowDialog();
+            accountAddNew accountAddNewDialog = new accountAddNew();
+            accountAddNewDialog.FormClosed += new FormClosedEventHandler(accountAddNew_FormClose);
+            accountAddNewDialog.ShowDialog();
         }
         #endregion
 
@@ -55,9 +55,9 @@ namespace NordeRix
             editAccount.Enabled = false;
             deleteAccount.Enabled = false;
             globalVars.accountMenuEditMode = true;
-            accountAddNew f2 = new accountAddNew();
-            f2.FormClosed += new FormClosedEventHandler(accountAddNew_FormClose);
-            f2.ShowDialog();
+            accountAddNew accountAddNewDialog = new accountAddNew();
+            accountAddNewDialog.FormClosed += new FormClosedEventHandler(accountAddNew_FormClose);
+            accountAddNewDialog.ShowDialog();
         }
 
         private void accountMenuSearchButton_Click(object sender, EventArgs e)
@@ -98,8 +98,7 @@ namespace NordeRix
                 command.Parameters.AddWithValue("@WH_searchLike", "%" + searchKeywords + "%");
                 command.Parameters.AddWithValue("@WH_search", searchKeywords);
             }
-            SQLiteDataReader reader = null;
-            reader = command.ExecuteReader();
+            SQLiteDataReader reader = command.ExecuteReader();
             // The order of the subitems is relied on: deleteAccount_Click reads index 0 as id, 1
             // as code and 2 as name. It must also match the column order in the designer.
             while (reader.Read())
@@ -141,8 +140,6 @@ namespace NordeRix
         {
             globalVars.accountMenuEditMode = false;
             globalVars.accountMenuSelectedAccountId = 0;
-            accountAddNew f2 = new accountAddNew();
-            f2.Close();
         }
         #endregion
 
@@ -151,46 +148,44 @@ namespace NordeRix
         {
             if (accountListView.SelectedItems.Count > 0) // check if an item is selected, otherwise you'll get an exception
             {
-                int selectedIndex = Convert.ToInt32(accountListView.SelectedItems[0].SubItems[0].Text.ToString());
-                string accountCode = accountListView.SelectedItems[0].SubItems[1].Text.ToString();
-                string selectedAccountName = accountListView.SelectedItems[0].SubItems[2].Text.ToString();
+                string accountCode = accountListView.SelectedItems[0].SubItems[1].Text;
+                string selectedAccountName = accountListView.SelectedItems[0].SubItems[2].Text;
                 DialogResult dialogResult = MessageBox.Show(selectedAccountName + " silmek istediğinize eminmisiniz?" + "\nBu işlem cari ile ilgili bütün faturaları ve hareketleri silecektir!", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                 if (dialogResult == DialogResult.Yes)
                 {
                     connection.Open();
-                    SQLiteCommand command0 = new SQLiteCommand("SELECT * FROM invoiceDetail WHERE accountCode = @WH_accountCode ", connection);
-                    command0.Parameters.AddWithValue("@WH_accountCode", accountCode);
-                    SQLiteDataReader reader0 = null;
-                    reader0 = command0.ExecuteReader();
+                    SQLiteCommand selectInvoiceDetailCommand = new SQLiteCommand("SELECT * FROM invoiceDetail WHERE accountCode = @WH_accountCode ", connection);
+                    selectInvoiceDetailCommand.Parameters.AddWithValue("@WH_accountCode", accountCode);
+                    SQLiteDataReader invoiceDetailReader = selectInvoiceDetailCommand.ExecuteReader();
                     // The detail lines are read before anything is deleted, because their document
                     // number and product id are the only link to the stock movements. This loop
                     // must run before the invoiceDetail delete below.
-                    while (reader0.Read())
+                    while (invoiceDetailReader.Read())
                     {
                         // reduce stock
-                        SQLiteCommand command10 = new SQLiteCommand("DELETE FROM stockAction WHERE invoiceDocumentNumber = @WH_invoiceDocumentNumber AND stockId = @WH_stockId ", connection);
-                        command10.Parameters.AddWithValue("@WH_invoiceDocumentNumber", reader0["masterDocumentNumber"].ToString());
-                        command10.Parameters.AddWithValue("@WH_stockId", Convert.ToInt32(reader0["productId"]));
-                        command10.ExecuteNonQuery();
+                        SQLiteCommand deleteStockActionCommand = new SQLiteCommand("DELETE FROM stockAction WHERE invoiceDocumentNumber = @WH_invoiceDocumentNumber AND stockId = @WH_stockId ", connection);
+                        deleteStockActionCommand.Parameters.AddWithValue("@WH_invoiceDocumentNumber", invoiceDetailReader["masterDocumentNumber"].ToString());
+                        deleteStockActionCommand.Parameters.AddWithValue("@WH_stockId", Convert.ToInt32(invoiceDetailReader["productId"]));
+                        deleteStockActionCommand.ExecuteNonQuery();
                         // A product that appears on several lines is rebuilt once per line. The
                         // last rebuild reflects every removed movement.
-                        rebuildStockSize(Convert.ToInt32(reader0["productId"]));
+                        rebuildStockSize(Convert.ToInt32(invoiceDetailReader["productId"]));
                     }
-                    reader0.Close();
+                    invoiceDetailReader.Close();
 
                     // Accounts and invoices are linked by code, not id, so the code drives every
                     // delete here.
-                    SQLiteCommand command = new SQLiteCommand("DELETE FROM account WHERE code = @WH_code ", connection);
-                    command.Parameters.AddWithValue("@WH_code", accountCode);
-                    command.ExecuteNonQuery();
+                    SQLiteCommand deleteAccountCommand = new SQLiteCommand("DELETE FROM account WHERE code = @WH_code ", connection);
+                    deleteAccountCommand.Parameters.AddWithValue("@WH_code", accountCode);
+                    deleteAccountCommand.ExecuteNonQuery();
 
-                    SQLiteCommand command2 = new SQLiteCommand("DELETE FROM invoiceMaster WHERE accountCode = @WH_accountCode ", connection);
-                    command2.Parameters.AddWithValue("@WH_accountCode", accountCode);
-                    command2.ExecuteNonQuery();
+                    SQLiteCommand deleteInvoiceMasterCommand = new SQLiteCommand("DELETE FROM invoiceMaster WHERE accountCode = @WH_accountCode ", connection);
+                    deleteInvoiceMasterCommand.Parameters.AddWithValue("@WH_accountCode", accountCode);
+                    deleteInvoiceMasterCommand.ExecuteNonQuery();
 
-                    SQLiteCommand command3 = new SQLiteCommand("DELETE FROM invoiceDetail WHERE accountCode = @WH_accountCode ", connection);
-                    command3.Parameters.AddWithValue("@WH_accountCode", accountCode);
-                    command3.ExecuteNonQuery();
+                    SQLiteCommand deleteInvoiceDetailCommand = new SQLiteCommand("DELETE FROM invoiceDetail WHERE accountCode = @WH_accountCode ", connection);
+                    deleteInvoiceDetailCommand.Parameters.AddWithValue("@WH_accountCode", accountCode);
+                    deleteInvoiceDetailCommand.ExecuteNonQuery();
 
                     // The connection is closed first because accountListViewLoad opens it itself,
                     // and opening an already-open connection throws.
@@ -220,42 +215,40 @@ namespace NordeRix
 
             if (stockId > 0)
             {
-                SQLiteCommand command7 = new SQLiteCommand("SELECT SUM(quantityAdd) AS quantityStockIn FROM stockAction WHERE act = 'in' AND stockId = @WH_stockId ", connection);
-                command7.Parameters.AddWithValue("@WH_stockId", stockId);
-                SQLiteDataReader reader7 = null;
-                reader7 = command7.ExecuteReader();
+                SQLiteCommand stockInCommand = new SQLiteCommand("SELECT SUM(quantityAdd) AS quantityStockIn FROM stockAction WHERE act = 'in' AND stockId = @WH_stockId ", connection);
+                stockInCommand.Parameters.AddWithValue("@WH_stockId", stockId);
+                SQLiteDataReader stockInReader = stockInCommand.ExecuteReader();
                 // SUM always returns one row; it holds NULL when no movement matches, so that
                 // total stays 0.
-                reader7.Read();
-                if (reader7.HasRows && !reader7.IsDBNull(0) && reader7["quantityStockIn"].ToString() != "") // Search has results. 
+                stockInReader.Read();
+                if (stockInReader.HasRows && !stockInReader.IsDBNull(0) && stockInReader["quantityStockIn"].ToString() != "") // Search has results. 
                 {
-                    totalStockIn = Convert.ToInt32(reader7["quantityStockIn"]);
+                    totalStockIn = Convert.ToInt32(stockInReader["quantityStockIn"]);
                 }
-                reader7.Close();
+                stockInReader.Close();
 
 
-                SQLiteCommand command8 = new SQLiteCommand("SELECT SUM(quantityAdd) AS quantityStockOut FROM stockAction WHERE act = 'out' AND stockId = @WH_stockId ", connection);
-                command8.Parameters.AddWithValue("@WH_stockId", stockId);
-                SQLiteDataReader reader8 = null;
-                reader8 = command8.ExecuteReader();
-                reader8.Read();
-                if (reader8.HasRows && !reader8.IsDBNull(0) && reader8["quantityStockOut"].ToString() != "") // Search has results. 
+                SQLiteCommand stockOutCommand = new SQLiteCommand("SELECT SUM(quantityAdd) AS quantityStockOut FROM stockAction WHERE act = 'out' AND stockId = @WH_stockId ", connection);
+                stockOutCommand.Parameters.AddWithValue("@WH_stockId", stockId);
+                SQLiteDataReader stockOutReader = stockOutCommand.ExecuteReader();
+                stockOutReader.Read();
+                if (stockOutReader.HasRows && !stockOutReader.IsDBNull(0) && stockOutReader["quantityStockOut"].ToString() != "") // Search has results. 
                 {
-                    totalStockOut = Convert.ToInt32(reader8["quantityStockOut"]);
+                    totalStockOut = Convert.ToInt32(stockOutReader["quantityStockOut"]);
                 }
-                reader8.Close();
+                stockOutReader.Close();
 
                 // The total can be negative when outs exceed ins.
                 totalStock = totalStockIn - totalStockOut;
 
-                SQLiteCommand command99 = new SQLiteCommand("UPDATE stock SET stockIn = @stockIn, stockOut = @stockOut, stock = @stock  WHERE id = @WH_id ", connection);
-                command99.Parameters.AddWithValue("@stockIn", totalStockIn);
-                command99.Parameters.AddWithValue("@stockOut", totalStockOut);
-                command99.Parameters.AddWithValue("@stock", totalStock);
-                command99.Parameters.AddWithValue("@WH_id", stockId);
+                SQLiteCommand stockUpdateCommand = new SQLiteCommand("UPDATE stock SET stockIn = @stockIn, stockOut = @stockOut, stock = @stock  WHERE id = @WH_id ", connection);
+                stockUpdateCommand.Parameters.AddWithValue("@stockIn", totalStockIn);
+                stockUpdateCommand.Parameters.AddWithValue("@stockOut", totalStockOut);
+                stockUpdateCommand.Parameters.AddWithValue("@stock", totalStock);
+                stockUpdateCommand.Parameters.AddWithValue("@WH_id", stockId);
                 try
                 {
-                    command99.ExecuteNonQuery();
+                    stockUpdateCommand.ExecuteNonQuery();
                 }
                 catch
                 {

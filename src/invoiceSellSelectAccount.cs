@@ -23,7 +23,7 @@ namespace NordeRix
             InitializeComponent();
 
             // Load Account ListView
-            accounListViewLoad();
+            accountListViewLoad();
             // Without KeyPreview, Enter and Escape would go to the focused search box or list and
             // never reach the form's handler.
             this.KeyPreview = true;
@@ -53,7 +53,7 @@ namespace NordeRix
 
         // Account Data
 
-        private void accounListViewLoad(String searchKeywords = "")
+        private void accountListViewLoad(String searchKeywords = "")
         {
 
             string acSearchKeywordsSql = "";
@@ -79,9 +79,7 @@ namespace NordeRix
                 // For "ab" this binds "%ab%".
                 sqlite_cmd.Parameters.AddWithValue("@searchKeywordsLike", "%" + searchKeywords + "%");
             }
-            SQLiteDataReader sqlite_datareader = null;
-
-            sqlite_datareader = sqlite_cmd.ExecuteReader();
+            SQLiteDataReader sqlite_datareader = sqlite_cmd.ExecuteReader();
 
             while (sqlite_datareader.Read())
             {
@@ -101,7 +99,7 @@ namespace NordeRix
             string searchKeywords = selectAccountListSearch.Text;
 
             // Runs on every keystroke, and clearing the box reloads all accounts.
-            accounListViewLoad(searchKeywords);
+            accountListViewLoad(searchKeywords);
 
         }
 
