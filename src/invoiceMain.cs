@@ -111,7 +111,7 @@ namespace NordeRix
          }
          catch (SQLiteException exLastInvoiceCommandData)
          {
-            LogAction.LogWrite(exLastInvoiceCommandData.Message.ToString() + "\r\n" + exLastInvoiceCommandData.StackTrace.ToString(), "SQLite [invoiceMaster, Select]");
+            LogAction.LogWrite(exLastInvoiceCommandData.Message + "\r\n" + exLastInvoiceCommandData.StackTrace, "SQLite [invoiceMaster, Select]");
          }
          connection.Close();
          documentNumber.Text = invoiceName;
@@ -192,12 +192,10 @@ namespace NordeRix
       {
          doubleClickSelectedRowIndex = e.RowIndex;
 
-         int selectedRowIndex = e.RowIndex;
          // Double-clicking the empty new row first puts a real row at that index. The code chosen
          // in the picker then lands in a committed row rather than the placeholder.
          if (invoiceSellDetail.NewRowIndex == e.RowIndex)
          {
-            int newRowIndex = invoiceSellDetail.NewRowIndex;
             // Mono keeps a current new row as the new row through the toggle below.
             invoiceSellDetail.CurrentCell = null;
             invoiceSellDetail.AllowUserToAddRows = false;
@@ -237,11 +235,6 @@ namespace NordeRix
          documentDate.Enabled = true;
          invoiceBuyAction.Enabled = true;
 
-         int countTotalRow = invoiceSellDetail.Rows.Count;
-         int selectedRowIndex = invoiceSellDetail.CurrentRow.Index;
-         int selectedRowIndexInt = Convert.ToInt32(selectedRowIndex.ToString());
-         int selectedColumnIndexInt = Convert.ToInt32(invoiceSellDetail.CurrentCell.ColumnIndex.ToString());
-
          // Writing the code raises CellValueChanged on column 3, which runs findProduct for this
          // row.
          invoiceSellDetail.Rows[doubleClickSelectedRowIndex].Cells["productCode"].Value = globalVars.invoiceSellSelectProduct_productCode;
@@ -261,7 +254,7 @@ namespace NordeRix
             // once editing has finished.
             if (e.ColumnIndex == 3) // productCode
             {
-               findProduct(Convert.ToInt32(e.RowIndex));
+               findProduct(e.RowIndex);
             }
             else if (e.ColumnIndex == 5 || // productQuantity
                      e.ColumnIndex == 7 || // productPriceBuyTax
@@ -361,8 +354,7 @@ namespace NordeRix
          connection.Open();
          SQLiteCommand checkProductCommand = new SQLiteCommand( "SELECT priceSell FROM stock WHERE code = @WH_code " , connection);
          checkProductCommand.Parameters.AddWithValue("@WH_code", productCode);
-         SQLiteDataReader checkProductCommandData = null;
-         checkProductCommandData = checkProductCommand.ExecuteReader();
+         SQLiteDataReader checkProductCommandData = checkProductCommand.ExecuteReader();
          checkProductCommandData.Read();
 
          if (checkProductCommandData.HasRows)
@@ -372,7 +364,7 @@ namespace NordeRix
             {
                DialogResult userAction;
                userAction = MessageBox.Show("Üründe fiyat değişikliği var stok kartı güncellensinmi?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-               if (userAction.ToString() == "Yes")
+               if (userAction == DialogResult.Yes)
                {
                   updateProductPrice(productCode, productRowPrice);
                }
@@ -387,8 +379,7 @@ namespace NordeRix
          connection.Open();
          SQLiteCommand checkProductCommand = new SQLiteCommand("SELECT priceBuy FROM stock WHERE code = @WH_code ", connection);
          checkProductCommand.Parameters.AddWithValue("@WH_code", productCode);
-         SQLiteDataReader checkProductCommandData = null;
-         checkProductCommandData = checkProductCommand.ExecuteReader();
+         SQLiteDataReader checkProductCommandData = checkProductCommand.ExecuteReader();
          checkProductCommandData.Read();
 
          if (checkProductCommandData.HasRows)
@@ -398,7 +389,7 @@ namespace NordeRix
             {
                DialogResult userAction;
                userAction = MessageBox.Show("Üründe fiyat değişikliği var stok kartı güncellensinmi?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-               if (userAction.ToString() == "Yes")
+               if (userAction == DialogResult.Yes)
                {
                   updateProductPriceBuy(productCode, productRowPrice);
                }
@@ -413,8 +404,7 @@ namespace NordeRix
          connection.Open();
          SQLiteCommand checkProductCommand = new SQLiteCommand( "SELECT priceSellTaxInc FROM stock WHERE code = @WH_code " , connection);
          checkProductCommand.Parameters.AddWithValue("@WH_code", productCode);
-         SQLiteDataReader checkProductCommandData = null;
-         checkProductCommandData = checkProductCommand.ExecuteReader();
+         SQLiteDataReader checkProductCommandData = checkProductCommand.ExecuteReader();
          checkProductCommandData.Read();
 
          if (checkProductCommandData.HasRows)
@@ -424,7 +414,7 @@ namespace NordeRix
             {
                DialogResult userAction;
                userAction = MessageBox.Show("Üründe kdv durumu değişikliği var stok kartı güncellensinmi?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-               if (userAction.ToString() == "Yes")
+               if (userAction == DialogResult.Yes)
                {
                   updateProductPriceTax(productCode, productPriceTaxStatus);
                }
@@ -439,8 +429,7 @@ namespace NordeRix
          connection.Open();
          SQLiteCommand checkProductCommand = new SQLiteCommand("SELECT priceBuyTaxInc FROM stock WHERE code = @WH_code ", connection);
          checkProductCommand.Parameters.AddWithValue("@WH_code", productCode);
-         SQLiteDataReader checkProductCommandData = null;
-         checkProductCommandData = checkProductCommand.ExecuteReader();
+         SQLiteDataReader checkProductCommandData = checkProductCommand.ExecuteReader();
          checkProductCommandData.Read();
 
          if (checkProductCommandData.HasRows)
@@ -450,7 +439,7 @@ namespace NordeRix
             {
                DialogResult userAction;
                userAction = MessageBox.Show("Üründe kdv durumu değişikliği var stok kartı güncellensinmi?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-               if (userAction.ToString() == "Yes")
+               if (userAction == DialogResult.Yes)
                {
                   updateProductPriceBuyTax(productCode, productPriceBuyTaxStatus);
                }
@@ -540,7 +529,7 @@ namespace NordeRix
                      productDesc = invoiceSellDetail.Rows[e.RowIndex].Cells["productName"].Value.ToString();
                   }
                   userAction = MessageBox.Show(productDesc + " silmek istediğinize eminmisiniz?", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                  if (userAction.ToString() == "Yes")
+                  if (userAction == DialogResult.Yes)
                   {
                      // Rows of a stored invoice are hidden and marked delete instead of removed.
                      // This lets the save still find their invoiceDetail id and remove their stock
@@ -646,18 +635,18 @@ namespace NordeRix
                   {
                       // An unknown code offers to create the product. Any refusal or cancel along the
                       // way clears the row.
-                      DialogResult ex;
-                      ex = MessageBox.Show(invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString() + " kodlu veya barkodlu ürün yok eklemek istermisiniz?", "Bilgi", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                      if (ex == System.Windows.Forms.DialogResult.Yes)
+                      DialogResult userAction;
+                      userAction = MessageBox.Show(invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString() + " kodlu veya barkodlu ürün yok eklemek istermisiniz?", "Bilgi", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                      if (userAction == System.Windows.Forms.DialogResult.Yes)
                       {
                           globalVars.invoiceStockAddSelectionCode = invoiceSellDetail.Rows[row].Cells["productCode"].Value.ToString();
                           globalVars.invoiceStockAddSelectionRow = row;
                           invoiceStockAddSelection stockAdd = new invoiceStockAddSelection();
-                          DialogResult stockSeletionResult = stockAdd.ShowDialog();
-                          if (stockSeletionResult == System.Windows.Forms.DialogResult.Yes)
+                          DialogResult stockSelectionResult = stockAdd.ShowDialog();
+                          if (stockSelectionResult == System.Windows.Forms.DialogResult.Yes)
                           {
-                              invoiceStockAddAdd accountFormAdd = new invoiceStockAddAdd();
-                              DialogResult resultAdd = accountFormAdd.ShowDialog();
+                              invoiceStockAddAdd stockFormAdd = new invoiceStockAddAdd();
+                              DialogResult resultAdd = stockFormAdd.ShowDialog();
                               if (resultAdd == System.Windows.Forms.DialogResult.Yes)
                               {
                                   invoiceStockAdd_Yes(row);
@@ -740,24 +729,23 @@ namespace NordeRix
             indexA = indexB;
             indexB = storedIndex;
          }
-         int rowIndexASpeedAdd = 0;
-         invoiceSpeedAdd SpeedAdd = new invoiceSpeedAdd();
-         int rowIndexBSize = Convert.ToInt32(invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value);
+         int quantityA = 0;
+         int quantityB = Convert.ToInt32(invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value);
          // While the quick-add dialog is open, the row being merged still holds the 1 set by
          // findProduct. The entered quantity is therefore taken from globalVars instead of the
          // cell.
          if (!invoiceSpeedAddShow)
          {
-            rowIndexASpeedAdd = Convert.ToInt32(invoiceSellDetail.Rows[indexA].Cells["productQuantity"].Value);
+            quantityA = Convert.ToInt32(invoiceSellDetail.Rows[indexA].Cells["productQuantity"].Value);
          }
          else
          {
-            rowIndexASpeedAdd = globalVars.invoiceAddSpeedQuantity;
+            quantityA = globalVars.invoiceAddSpeedQuantity;
          }
          // Example: an existing row at 3 and a new row with the same code at 2 (or a quick-add of
          // 2) leave the existing row at 5. The new row is removed only after indexB has been
          // updated.
-         invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value = (rowIndexBSize + rowIndexASpeedAdd).ToString();
+         invoiceSellDetail.Rows[indexB].Cells["productQuantity"].Value = (quantityB + quantityA).ToString();
          // A stored line that is merged away is hidden and marked delete, as the row delete does,
          // so the save removes its invoiceDetail row and stock movement.
          if (globalVars.invoiceEditMode == true && invoiceSellDetail.Rows[indexA].Cells["productIdDatabase"].Value != null)
@@ -788,7 +776,7 @@ namespace NordeRix
               String py_productId = productData[0];
               String py_barcode = productData[2];
               String py_productName = productData[3];
-              String py_unit = productData[4];
+              String py_taxRate = productData[4];
               Double py_priceBuy = Convert.ToDouble(productData[5]);
               Int32 py_unitBuyPriceTaxStatus = Convert.ToInt32(productData[6]);
               Double py_unitSellPrice = Convert.ToDouble(productData[7]);
@@ -799,7 +787,7 @@ namespace NordeRix
               invoiceSellDetail.Rows[row].Cells["productCode"].Value = py_barcode;
               invoiceSellDetail.Rows[row].Cells["productName"].Value = py_productName;
               invoiceSellDetail.Rows[row].Cells["productQuantity"].Value = "1";
-              invoiceSellDetail.Rows[row].Cells["productTaxRate"].Value = py_unit;
+              invoiceSellDetail.Rows[row].Cells["productTaxRate"].Value = py_taxRate;
 
               invoiceSellDetail.Rows[row].Cells["productPriceBuy"].Value = string.Format("{0:0.00}", py_priceBuy);
               invoiceSellDetail.Rows[row].Cells["productPriceBuyTax"].Value = (invoiceSellDetail.Rows[row].Cells["productPriceBuyTax"] as DataGridViewComboBoxCell).Items[py_unitBuyPriceTaxStatus];
@@ -1000,7 +988,7 @@ namespace NordeRix
             connection.Open();
          }
          SQLiteCommand checkAccountCommand = new SQLiteCommand( "SELECT id, code, companyName FROM account WHERE code = @WH_code OR code = @WH_codeUpper " , connection);
-         checkAccountCommand.Parameters.AddWithValue("@WH_code", accountCode.Text.ToString());
+         checkAccountCommand.Parameters.AddWithValue("@WH_code", accountCode.Text);
          checkAccountCommand.Parameters.AddWithValue("@WH_codeUpper", accountCode.Text.ToUpper());
          SQLiteDataReader checkAccountCommandData = null;
          try
@@ -1024,7 +1012,7 @@ namespace NordeRix
          }
          catch (SQLiteException exCheckAccountCommand)
          {
-            LogAction.LogWrite(exCheckAccountCommand.Message.ToString() + "\r\n" + exCheckAccountCommand.StackTrace.ToString(), "SQLite [account, Select]");
+            LogAction.LogWrite(exCheckAccountCommand.Message + "\r\n" + exCheckAccountCommand.StackTrace, "SQLite [account, Select]");
          }
          if (databaseStatus == false)
          {
@@ -1126,7 +1114,7 @@ namespace NordeRix
          }
          // addedRowSize is the count left by updatePriceTotal. 0 means no line made it into the
          // totals.
-         if (Convert.ToInt32(addedRowSize.Text.ToString()) <= 0)
+         if (Convert.ToInt32(addedRowSize.Text) <= 0)
          {
             formValidateCheckMessage += "\n* Fatura detay alanında hiçbir ürün seçilmemiş";
             okData = false;
@@ -1154,8 +1142,7 @@ namespace NordeRix
 
                SQLiteCommand checkInvoiceMasterCommand = new SQLiteCommand("SELECT * FROM invoiceMaster WHERE id = @WH_id ", connection);
                checkInvoiceMasterCommand.Parameters.AddWithValue("@WH_id", globalVars.invoiceSelectedId);
-               SQLiteDataReader checkInvoiceMasterCommandData = null;
-               checkInvoiceMasterCommandData = checkInvoiceMasterCommand.ExecuteReader();
+               SQLiteDataReader checkInvoiceMasterCommandData = checkInvoiceMasterCommand.ExecuteReader();
                checkInvoiceMasterCommandData.Read();
 
                if (checkInvoiceMasterCommandData.HasRows)
@@ -1178,9 +1165,7 @@ namespace NordeRix
 
                   DateTime checkInvoiceMasterCommandDocumentDate = Convert.ToDateTime(checkInvoiceMasterCommandData["documentDate"]);
                   String checkInvoiceMasterCommandDocumentDateFormat = checkInvoiceMasterCommandDocumentDate.ToString("dd.MM.yyyy");
-                  DateTime documentDateFormat = Convert.ToDateTime((documentDate.Value).ToString());
-                  String documentDateTime = documentDateFormat.ToString("dd.MM.yyyy");
-                  DateTime dbNow = System.DateTime.Now;
+                  String documentDateTime = documentDate.Value.ToString("dd.MM.yyyy");
                   // Dates are compared as dd.MM.yyyy strings, so a change of time of day alone
                   // does not count as a change.
                   if (checkInvoiceMasterCommandDocumentDateFormat != documentDateTime)
@@ -1221,7 +1206,7 @@ namespace NordeRix
                         // three updates take @WH_documentNumber from the same reader row.
                         SQLiteCommand detailUpdateMasterCommand = new SQLiteCommand("UPDATE invoiceMaster SET " + detailUpdateMaster + " WHERE documentNumber = @WH_documentNumber ", connection);
                         detailUpdateMasterCommand.Parameters.AddWithValue("@WH_documentNumber", checkInvoiceMasterCommandData["documentNumber"].ToString());
-                        detailUpdateMasterCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text.ToString());
+                        detailUpdateMasterCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text);
                         detailUpdateMasterCommand.Parameters.AddWithValue("@documentDate", documentDate.Value.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
                         detailUpdateMasterCommand.Parameters.AddWithValue("@accountCode", accountCode.Text);
                         detailUpdateMasterCommand.Parameters.AddWithValue("@accountName", accountName.Text);
@@ -1231,7 +1216,7 @@ namespace NordeRix
                      {
                         SQLiteCommand detailUpdateDetailCommand = new SQLiteCommand("UPDATE invoiceDetail SET " + detailUpdateDetail + " WHERE masterDocumentNumber = @WH_documentNumber ", connection);
                         detailUpdateDetailCommand.Parameters.AddWithValue("@WH_documentNumber", checkInvoiceMasterCommandData["documentNumber"].ToString());
-                        detailUpdateDetailCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text.ToString());
+                        detailUpdateDetailCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text);
                         detailUpdateDetailCommand.Parameters.AddWithValue("@documentDate", documentDate.Value.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
                         detailUpdateDetailCommand.Parameters.AddWithValue("@accountCode", accountCode.Text);
                         detailUpdateDetailCommand.Parameters.AddWithValue("@accountName", accountName.Text);
@@ -1241,7 +1226,7 @@ namespace NordeRix
                      {
                         SQLiteCommand detailUpdateActionCommand = new SQLiteCommand("UPDATE stockAction SET " + detailUpdateAction + " WHERE invoiceDocumentNumber = @WH_documentNumber ", connection);
                         detailUpdateActionCommand.Parameters.AddWithValue("@WH_documentNumber", checkInvoiceMasterCommandData["documentNumber"].ToString());
-                        detailUpdateActionCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text.ToString());
+                        detailUpdateActionCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text);
                         detailUpdateActionCommand.ExecuteNonQuery();
                      }
 
@@ -1256,10 +1241,10 @@ namespace NordeRix
                // the last grid change.
                SQLiteCommand invoiceUpdateCommand = new SQLiteCommand("UPDATE invoiceMaster SET paymentType = @paymentType, total = @total, totalTax = @totalTax, totalInTax = @totalInTax, totalBuyInTax = @totalBuyInTax, dateUpdate =  @dateUpdate WHERE id = @WH_id ", connection);
                invoiceUpdateCommand.Parameters.AddWithValue("@paymentType", paymentTypeValue);
-               invoiceUpdateCommand.Parameters.AddWithValue("@total", nf.doubleDB(priceTotal.Text.ToString()));
-               invoiceUpdateCommand.Parameters.AddWithValue("@totalTax", nf.doubleDB(priceTotalTax.Text.ToString()));
-               invoiceUpdateCommand.Parameters.AddWithValue("@totalInTax", nf.doubleDB(priceTotalInTax.Text.ToString()));
-               invoiceUpdateCommand.Parameters.AddWithValue("@totalBuyInTax", nf.doubleDB(priceTotalBuyInTax.Text.ToString()));
+               invoiceUpdateCommand.Parameters.AddWithValue("@total", nf.doubleDB(priceTotal.Text));
+               invoiceUpdateCommand.Parameters.AddWithValue("@totalTax", nf.doubleDB(priceTotalTax.Text));
+               invoiceUpdateCommand.Parameters.AddWithValue("@totalInTax", nf.doubleDB(priceTotalInTax.Text));
+               invoiceUpdateCommand.Parameters.AddWithValue("@totalBuyInTax", nf.doubleDB(priceTotalBuyInTax.Text));
                invoiceUpdateCommand.Parameters.AddWithValue("@dateUpdate", dateUpdate.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
                invoiceUpdateCommand.Parameters.AddWithValue("@WH_id", globalVars.invoiceSelectedId);
                try
@@ -1287,8 +1272,7 @@ namespace NordeRix
 
                               SQLiteCommand checkInvoiceDetailCommand = new SQLiteCommand("SELECT productId, productCode, productQuantity FROM invoiceDetail WHERE id = @WH_id ", connection);
                               checkInvoiceDetailCommand.Parameters.AddWithValue("@WH_id", invoiceDetailId);
-                              SQLiteDataReader checkInvoiceDetailCommandData = null;
-                              checkInvoiceDetailCommandData = checkInvoiceDetailCommand.ExecuteReader();
+                              SQLiteDataReader checkInvoiceDetailCommandData = checkInvoiceDetailCommand.ExecuteReader();
                               checkInvoiceDetailCommandData.Read();
 
                               if (checkInvoiceDetailCommandData.HasRows)
@@ -1437,7 +1421,7 @@ namespace NordeRix
 
                                  // A line added while editing gets its own stock movement under
                                  // the edited invoice's id.
-                                 updateStockStatus(Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productId"].Value), Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productQuantity"].Value), globalVars.invoiceSelectedId, invoiceDetailId, documentNumber.Text.ToString(), invoiceAction, invoiceBuyActionValue);
+                                 updateStockStatus(Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productId"].Value), Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productQuantity"].Value), globalVars.invoiceSelectedId, invoiceDetailId, documentNumber.Text, invoiceAction, invoiceBuyActionValue);
                                  
                               }
                               catch (SQLiteException InvoiceDetailEx)
@@ -1447,7 +1431,7 @@ namespace NordeRix
                                  invoiceMasterDeleteCommand.Parameters.AddWithValue("@WH_id", globalVars.invoiceSelectedId);
                                  invoiceMasterDeleteCommand.ExecuteNonQuery();
                                  okSql = false;
-                                 LogAction.LogWrite(InvoiceDetailEx.Message.ToString() + "\r\n" + InvoiceDetailEx.StackTrace.ToString(), "SQLite [invoiceMaster, Insert]");
+                                 LogAction.LogWrite(InvoiceDetailEx.Message + "\r\n" + InvoiceDetailEx.StackTrace, "SQLite [invoiceMaster, Insert]");
                               }
                            }
 
@@ -1485,7 +1469,7 @@ namespace NordeRix
                catch (SQLiteException exInvoiceUpdate)
                {
                   okSql = false;
-                  LogAction.LogWrite(exInvoiceUpdate.Message.ToString() + "\r\n" + exInvoiceUpdate.StackTrace.ToString(), "SQLite [invoiceMaster, Update]");
+                  LogAction.LogWrite(exInvoiceUpdate.Message + "\r\n" + exInvoiceUpdate.StackTrace, "SQLite [invoiceMaster, Update]");
                }
             }
             else
@@ -1505,17 +1489,17 @@ namespace NordeRix
                                           " ( @documentNumber, @documentDate, @paymentType, @invoiceAction, @invoiceBuyAction, @accountCode, @accountName, @total, @totalTax, @totalInTax, @totalBuyInTax, " +
                                              "@dateAdd, @addMemberId, @addMemberName " +
                                           ") " , connection);
-               invoiceSaveCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text.ToString());
+               invoiceSaveCommand.Parameters.AddWithValue("@documentNumber", documentNumber.Text);
                invoiceSaveCommand.Parameters.AddWithValue("@documentDate", documentDate.Value.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
                invoiceSaveCommand.Parameters.AddWithValue("@paymentType", paymentTypeValue);
                invoiceSaveCommand.Parameters.AddWithValue("@invoiceAction", invoiceAction);
                invoiceSaveCommand.Parameters.AddWithValue("@invoiceBuyAction", invoiceBuyActionValue);
-               invoiceSaveCommand.Parameters.AddWithValue("@accountCode", accountCode.Text.ToString());
-               invoiceSaveCommand.Parameters.AddWithValue("@accountName", accountName.Text.ToString());
-               invoiceSaveCommand.Parameters.AddWithValue("@total", nf.doubleDB(priceTotal.Text.ToString()));
-               invoiceSaveCommand.Parameters.AddWithValue("@totalTax", nf.doubleDB(priceTotalTax.Text.ToString()));
-               invoiceSaveCommand.Parameters.AddWithValue("@totalInTax", nf.doubleDB(priceTotalInTax.Text.ToString()));
-               invoiceSaveCommand.Parameters.AddWithValue("@totalBuyInTax", nf.doubleDB(priceTotalBuyInTax.Text.ToString()));
+               invoiceSaveCommand.Parameters.AddWithValue("@accountCode", accountCode.Text);
+               invoiceSaveCommand.Parameters.AddWithValue("@accountName", accountName.Text);
+               invoiceSaveCommand.Parameters.AddWithValue("@total", nf.doubleDB(priceTotal.Text));
+               invoiceSaveCommand.Parameters.AddWithValue("@totalTax", nf.doubleDB(priceTotalTax.Text));
+               invoiceSaveCommand.Parameters.AddWithValue("@totalInTax", nf.doubleDB(priceTotalInTax.Text));
+               invoiceSaveCommand.Parameters.AddWithValue("@totalBuyInTax", nf.doubleDB(priceTotalBuyInTax.Text));
                invoiceSaveCommand.Parameters.AddWithValue("@dateAdd", dbNow.ToString("yyyy-MM-dd hh:mm:ss.ttt"));
                invoiceSaveCommand.Parameters.AddWithValue("@addMemberId", globalVars.memId);
                invoiceSaveCommand.Parameters.AddWithValue("@addMemberName", globalVars.memUserName);
@@ -1604,13 +1588,13 @@ namespace NordeRix
 
                               // Each saved line records one stock movement and moves the product's
                               // running stock.
-                              updateStockStatus(Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productId"].Value), Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productQuantity"].Value), masterId, invoiceDetailId, documentNumber.Text.ToString(), invoiceAction, invoiceBuyActionValue);
+                              updateStockStatus(Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productId"].Value), Convert.ToInt32(invoiceSellDetail.Rows[i].Cells["productQuantity"].Value), masterId, invoiceDetailId, documentNumber.Text, invoiceAction, invoiceBuyActionValue);
 
 
                            }
                            catch (SQLiteException InvoiceDetailEx)
                            {
-                              LogAction.LogWrite(InvoiceDetailEx.Message.ToString() + "\r\n" + InvoiceDetailEx.StackTrace.ToString(), "SQLite [invoiceDetail,Insert]");
+                              LogAction.LogWrite(InvoiceDetailEx.Message + "\r\n" + InvoiceDetailEx.StackTrace, "SQLite [invoiceDetail,Insert]");
                               // parent silindi
                               SQLiteCommand invoiceMasterDeleteCommand = new SQLiteCommand("DELETE FROM invoiceMaster WHERE id = @WH_id ", connection);
                               invoiceMasterDeleteCommand.Parameters.AddWithValue("@WH_id", masterId);
@@ -1624,7 +1608,7 @@ namespace NordeRix
                catch (SQLiteException exinvoiceMaster)
                {
                   okSql = false;
-                  LogAction.LogWrite(exinvoiceMaster.Message.ToString() + "\r\n" + exinvoiceMaster.StackTrace.ToString(), "SQLite [invoiceMaster, Insert]");
+                  LogAction.LogWrite(exinvoiceMaster.Message + "\r\n" + exinvoiceMaster.StackTrace, "SQLite [invoiceMaster, Insert]");
                }
             }
             // The form changes state, and the save is committed, only when every statement
@@ -1711,8 +1695,7 @@ namespace NordeRix
             SQLiteCommand checkQuantityIn = new SQLiteCommand("SELECT SUM(quantityAdd) AS quantityStockIn FROM stockAction WHERE act = @WH_act AND stockId = @WH_stockId " , connection);
             checkQuantityIn.Parameters.AddWithValue("@WH_act", "in");
             checkQuantityIn.Parameters.AddWithValue("@WH_stockId", stockId);
-            SQLiteDataReader checkQuantityInData = null;
-            checkQuantityInData = checkQuantityIn.ExecuteReader();
+            SQLiteDataReader checkQuantityInData = checkQuantityIn.ExecuteReader();
             checkQuantityInData.Read();
 
             if (checkQuantityInData.HasRows)
@@ -1728,8 +1711,7 @@ namespace NordeRix
             SQLiteCommand checkQuantityOut = new SQLiteCommand("SELECT SUM(quantityAdd) AS quantityStockOut FROM stockAction WHERE act = @WH_act AND stockId = @WH_stockId " , connection);
             checkQuantityOut.Parameters.AddWithValue("@WH_act", "out");
             checkQuantityOut.Parameters.AddWithValue("@WH_stockId", stockId);
-            SQLiteDataReader checkQuantityOutData = null;
-            checkQuantityOutData = checkQuantityOut.ExecuteReader();
+            SQLiteDataReader checkQuantityOutData = checkQuantityOut.ExecuteReader();
             checkQuantityOutData.Read();
 
             if (checkQuantityOutData.HasRows)
@@ -1791,8 +1773,7 @@ namespace NordeRix
 
          SQLiteCommand checkStockCommand = new SQLiteCommand("SELECT stock, stockIn, stockOut FROM stock WHERE id = @WH_id ", connection);
          checkStockCommand.Parameters.AddWithValue("@WH_id", productId);
-         SQLiteDataReader checkStockCommandData = null;
-         checkStockCommandData = checkStockCommand.ExecuteReader();
+         SQLiteDataReader checkStockCommandData = checkStockCommand.ExecuteReader();
          checkStockCommandData.Read();
 
          if (checkStockCommandData.HasRows)
@@ -1885,9 +1866,8 @@ namespace NordeRix
 
             connection.Open();
             SQLiteCommand checkDocumentNumberCommand = new SQLiteCommand("SELECT id FROM invoiceMaster WHERE documentNumber = @documentNumber " + editModeWhere + " ", connection);
-            checkDocumentNumberCommand.Parameters.AddWithValue("@documentNumber", documentNumber.ToString());
-            SQLiteDataReader checkDocumentNumberCommandData = null;
-            checkDocumentNumberCommandData = checkDocumentNumberCommand.ExecuteReader();
+            checkDocumentNumberCommand.Parameters.AddWithValue("@documentNumber", documentNumber);
+            SQLiteDataReader checkDocumentNumberCommandData = checkDocumentNumberCommand.ExecuteReader();
             checkDocumentNumberCommandData.Read();
 
             if (checkDocumentNumberCommandData.HasRows)
@@ -1936,8 +1916,7 @@ namespace NordeRix
             connection.Open();
          }
          SQLiteCommand lastInvoiceCommand = new SQLiteCommand("SELECT MAX(id) AS lastInvoiceId FROM invoiceMaster  ", connection);
-         SQLiteDataReader lastInvoiceCommandData = null;
-         lastInvoiceCommandData = lastInvoiceCommand.ExecuteReader();
+         SQLiteDataReader lastInvoiceCommandData = lastInvoiceCommand.ExecuteReader();
          lastInvoiceCommandData.Read();
 
          if (lastInvoiceCommandData.HasRows && lastInvoiceCommandData["lastInvoiceId"].ToString() != "")
@@ -2043,8 +2022,7 @@ namespace NordeRix
 
          SQLiteCommand listMasterCommand = new SQLiteCommand("SELECT * FROM invoiceMaster WHERE id = @WH_id " , connection);
          listMasterCommand.Parameters.AddWithValue("@WH_id", globalVars.invoiceSelectedId);
-         SQLiteDataReader listMasterCommandData = null;
-         listMasterCommandData = listMasterCommand.ExecuteReader();
+         SQLiteDataReader listMasterCommandData = listMasterCommand.ExecuteReader();
          listMasterCommandData.Read();
          if (listMasterCommandData.HasRows)
          {
@@ -2079,8 +2057,7 @@ namespace NordeRix
 
             SQLiteCommand listDetailCommand = new SQLiteCommand("SELECT * FROM invoiceDetail WHERE masterId = @WH_masterId ", connection);
             listDetailCommand.Parameters.AddWithValue("@WH_masterId", globalVars.invoiceSelectedId);
-            SQLiteDataReader listDetailCommandData = null;
-            listDetailCommandData = listDetailCommand.ExecuteReader();
+            SQLiteDataReader listDetailCommandData = listDetailCommand.ExecuteReader();
 
             int rowDetailId = -1;
 
@@ -2305,7 +2282,7 @@ namespace NordeRix
       {
          DialogResult userActionDelete;
          userActionDelete = MessageBox.Show("Faturayı silmek istediğinize eminmisiniz?\nBu işlem daha sonra geri alınamaz.", "Uyarı", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-         if (userActionDelete.ToString() == "Yes")
+         if (userActionDelete == DialogResult.Yes)
          {
             // Only a loaded invoice can be deleted.
             if (globalVars.invoiceSelectedId > 0)
@@ -2323,8 +2300,7 @@ namespace NordeRix
                   // remain.
                   SQLiteCommand selectInvoiceDetailCommand = new SQLiteCommand("SELECT id, productId FROM invoiceDetail WHERE masterId = @WH_masterId ", connection);
                   selectInvoiceDetailCommand.Parameters.AddWithValue("@WH_masterId", globalVars.invoiceSelectedId);
-                  SQLiteDataReader selectInvoiceDetailCommandData = null;
-                  selectInvoiceDetailCommandData = selectInvoiceDetailCommand.ExecuteReader();
+                  SQLiteDataReader selectInvoiceDetailCommandData = selectInvoiceDetailCommand.ExecuteReader();
 
                   // ürün id'leri tutuluyor
                   while (selectInvoiceDetailCommandData.Read())
@@ -2334,7 +2310,7 @@ namespace NordeRix
                      deleteInvoiceDetailCommand.ExecuteNonQuery();
                      SQLiteCommand deleteStockActionCommand = new SQLiteCommand("DELETE FROM stockAction WHERE invoiceMasterId = @WH_invoiceMasterId AND invoiceDetailId = @WH_invoiceDetailId ", connection);
                      deleteStockActionCommand.Parameters.AddWithValue("@WH_invoiceMasterId", globalVars.invoiceSelectedId);
-                     deleteStockActionCommand.Parameters.AddWithValue("@WH_invoiceDetailId", Convert.ToInt32(selectInvoiceDetailCommandData["id"])); ;
+                     deleteStockActionCommand.Parameters.AddWithValue("@WH_invoiceDetailId", Convert.ToInt32(selectInvoiceDetailCommandData["id"]));
                      deleteStockActionCommand.ExecuteNonQuery();
                      rebuildStockSize(Convert.ToInt32(selectInvoiceDetailCommandData["productId"]));
                   }
