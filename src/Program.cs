@@ -3,8 +3,6 @@ using System.IO;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using System.Windows;
-using NordeRix;
 
 namespace NordeRix
 {

@@ -19,14 +19,14 @@ namespace NordeRix
 
             // "Data " plus SQLiteDbSource forms the "Data Source=" key.
             SQLiteConnection conn = new SQLiteConnection("Data " + globalVars.SQLiteDbSource + globalVars.SQLiteDbPassword + " ");
-            bool sqlConnLocalCreadClose = false;
+            bool sqlConnLocalCreatedClose = false;
             if (conn.State == System.Data.ConnectionState.Closed)
             {
                 // A freshly created connection is always closed, so this flag is always set and
                 // the method opens and closes its own connection.
-                sqlConnLocalCreadClose = true;
+                sqlConnLocalCreatedClose = true;
             }
-            if (sqlConnLocalCreadClose) conn.Open();
+            if (sqlConnLocalCreatedClose) conn.Open();
             SQLiteCommand cmd = new SQLiteCommand("SELECT parameterValue, parameterDescription, parameterQuery " +
                     " FROM parameterList " +
                     "WHERE parameterName = @parameterName " , conn);
@@ -43,15 +43,15 @@ namespace NordeRix
                 if (dr.HasRows)
                 {
                     // Values are taken as the reader returns them, not converted to strings.
-                    resultObj.parameterValue = dr["parameterValue"]; ;
-                    resultObj.parameterDescription = dr["parameterDescription"]; ;
+                    resultObj.parameterValue = dr["parameterValue"];
+                    resultObj.parameterDescription = dr["parameterDescription"];
                     resultObj.parameterQuery = dr["parameterQuery"];
                 }
             }
             finally
             {
                 if (dr != null) dr.Close();
-                if (sqlConnLocalCreadClose) conn.Close();
+                if (sqlConnLocalCreatedClose) conn.Close();
             }
             return resultObj;
         }

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 namespace NordeRix
 {
     /// <summary>
-    /// Sectioned map for invoice list
+    /// Lists the invoices of the current invoice action for picking one.
     /// </summary>
     public partial class invoiceList : Form
     {
         SQLiteConnection connection = new SQLiteConnection("Data " + globalVars.SQLiteDbSource + globalVars.SQLiteDbPassword + " ");
 
-        /// <summary>
-        /// Section - Form Load
-        /// </summary>
         public invoiceList()
         {
             InitializeComponent();
@@ -25,9 +22,6 @@ namespace NordeRix
 
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(invoiceList_KeyDown);
 
-            /// <summary>
-            /// Load invoice list
-            /// </summary>
             loadListInvoice();
 
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(invoiceList_FormClosing);
@@ -46,10 +40,7 @@ namespace NordeRix
             }
         }
 
-        /// <summary>
-        /// Section - LOAD FUNCTIONS <!--LOAD FUNCTIONS -->
-        /// </summary>
-        #region 
+        #region Load functions
         /// <summary>
         /// Load invoice list
         /// </summary>
@@ -116,9 +107,6 @@ namespace NordeRix
         }
         #endregion
         
-        /// <summary>
-        /// Section - FORM CLOSE EVENTS <!-- FORM CLOSE EVENTS -->
-        /// </summary>
         private void invoiceList_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.connection.Close();

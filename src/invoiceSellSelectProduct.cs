@@ -100,8 +100,7 @@ namespace NordeRix
                 command.Parameters.AddWithValue("@searchKeyowrds", searchKeywords);
                 command.Parameters.AddWithValue("@searchKeyowrdsLike", "%" + searchKeywords + "%");
             }
-            SQLiteDataReader dataReader = null;
-            dataReader = command.ExecuteReader();
+            SQLiteDataReader dataReader = command.ExecuteReader();
             dataReader.Read();
             if (dataReader.HasRows)
             {
@@ -169,7 +168,7 @@ namespace NordeRix
                 {
                     dataReader.Close();
                 }
-                LogAction.LogWrite(e.Message.ToString() + "\r\n" + e.StackTrace.ToString(), "SQLite [stock, Select]");
+                LogAction.LogWrite(e.Message + "\r\n" + e.StackTrace, "SQLite [stock, Select]");
             }
 
             connection.Close();

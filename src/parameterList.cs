@@ -26,8 +26,7 @@ namespace NordeRix
         {
             connection.Open();
             SQLiteCommand command = new SQLiteCommand("SELECT * FROM parameterList WHERE parameterType <> 'readOnly' ", connection);
-            SQLiteDataReader reader = null;
-            reader = command.ExecuteReader();
+            SQLiteDataReader reader = command.ExecuteReader();
             // Without the blank entry row, i equals the index of the row just added.
             this.parameterListGrid.AllowUserToAddRows = false;
             this.parameterListGrid.Rows.Clear();
