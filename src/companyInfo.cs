@@ -14,7 +14,7 @@ namespace NordeRix
     public class companyInfo : Form
     {
         private bool checkFirstLogin;
-        private IContainer components;
+        private IContainer components = null;
         private TextBox companyName;
         private TextBox name;
         private TextBox surname;

@@ -21,7 +21,6 @@ namespace NordeRix
       /// code into it.
       /// </summary>
       int doubleClickSelectedRowIndex = 0;
-      bool editMode = false;
 
       globalParameter gp = new globalParameter();
       numberFormatter nf = new numberFormatter();
@@ -31,9 +30,6 @@ namespace NordeRix
       /// Target of the banner click. It stays empty until a matching banner is loaded.
       /// </summary>
       string bannerClickUrl = "";
-
-      int speedQuantity = 1;
-      string speedBarcode = "";
 
       /// <summary>
       /// True only while the quick-add dialog is open; mergeRows reads it.
