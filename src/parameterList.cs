@@ -10,7 +10,6 @@ namespace NordeRix
         /// Each form owns its connection. loadParameter opens it and closes it around every read.
         /// </summary>
         SQLiteConnection connection = new SQLiteConnection("Data " + globalVars.SQLiteDbSource + globalVars.SQLiteDbPassword + " ");
-        globalParameter gp = new globalParameter();
 
         public parameterList()
         {
